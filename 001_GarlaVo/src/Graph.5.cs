@@ -5,7 +5,6 @@ using System.Drawing;
 
 namespace GarlaVo
 {
-    [ToolboxBitmap(typeof(Graph), "GarlaVo.bmp")]
     public partial class Graph : UserControl
     {
         /*********************************************
@@ -42,11 +41,5 @@ namespace GarlaVo
             /// </summary>
             public const int COLOUMNS_NUMBERS = 13;
         }
-
-        /// <summary>
-        /// Callback signatures the chart uses to ask for a redraw or for an image to add.
-        /// </summary>
-        public delegate void PicRefressCallBack();
-        public delegate Image AddImgCallBack();
     }      
 }

@@ -841,5 +841,63 @@ namespace GarlaVo
 
 
 
+
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.GroupBox groupBoxMainGraph;
+        private System.Windows.Forms.Label lblcurziku;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.Label labelHoursModeOfDay;
+        private System.Windows.Forms.Label labelXAxisUnit;
+        private System.Windows.Forms.Label labelLeftAxisUnit;
+        private System.Windows.Forms.Label labelRightAxisUnit;
+        private System.Windows.Forms.PictureBox pictureBox1;
+        private System.Windows.Forms.DataGridView DataGridView1;
+        private System.Windows.Forms.GroupBox groupBoxChartTimeSetting;
+        private System.Windows.Forms.GroupBox groupBoxChartTimeSettingsHours;
+        private System.Windows.Forms.Label labelChartTimeSettingHoursUnit;
+        private System.Windows.Forms.DateTimePicker DateTimePickerHoursModeOfEnd;
+        private System.Windows.Forms.DateTimePicker DateTimePickerHoursModeOfStart;
+        private System.Windows.Forms.Label uiTxtLabelChartTimeSettingTo;
+        private System.Windows.Forms.Label labelChartTimeSettingHours;
+        private System.Windows.Forms.Label labelChartTimeSettingDay;
+        private System.Windows.Forms.DateTimePicker DateTimePickerHoursModeOfDay;
+        private System.Windows.Forms.Button buttonHoursModeOfDayUp;
+        private System.Windows.Forms.Button buttonHoursModeOfDayDown;
+        private System.Windows.Forms.ComboBox cbxAutoModeOfHours;
+        private System.Windows.Forms.Label labelChartTimeUnit;
+        private System.Windows.Forms.Label labelChartTime;
+        private System.Windows.Forms.Label labelSamplingTimeUnit;
+        private System.Windows.Forms.ComboBox comboBoxSamplingTime;
+        private System.Windows.Forms.Label labelSamplingTime;
+        private System.Windows.Forms.Button buttonChartTimeSettingClose;
+        private System.Windows.Forms.DateTimePicker DateTimePickerAutoModeOfHours;
+        private System.Windows.Forms.ComboBox comboBoxChartMode;
+        private System.Windows.Forms.Label labelChartMode;
+        private System.Windows.Forms.GroupBox groupBoxChartTimeSettingsDay;
+        private System.Windows.Forms.Label labelChartTimeSettingEndDay;
+        private System.Windows.Forms.Label labelChartTimeSettingStartDay;
+        private System.Windows.Forms.DateTimePicker DateTimePickerDayModeStart;
+        private System.Windows.Forms.DateTimePicker DateTimePickerDayModeEnd;
+        private System.Windows.Forms.GroupBox groupBoxChartSettings;
+        private System.Windows.Forms.Button buttonCharSettingClose;
+        private System.Windows.Forms.ComboBox comboBoxYaxisGrids;
+        private System.Windows.Forms.Label LabelYaxisGrids;
+        private System.Windows.Forms.ComboBox comboBoxPenWidth;
+        private System.Windows.Forms.ComboBox comboBoxXaxisGrids;
+        private System.Windows.Forms.ComboBox comboBoxAxisDisplay;
+        private System.Windows.Forms.Label LabelXaxisGrids;
+        private System.Windows.Forms.Label LabelAxisDisplay;
+        private System.Windows.Forms.Label LabelPenWidth;
+        private System.Windows.Forms.GroupBox groupBox1;
+        private System.Windows.Forms.Button buttonChartTimeSettings;
+        private System.Windows.Forms.Button buttonChartSettings;
+        private System.Windows.Forms.Button buttonCursorsDisplay;
+        private System.Windows.Forms.Timer timer1UpdateUI;
+        private System.Windows.Forms.GroupBox groupBoxCursors;
+        private System.Windows.Forms.Label labelYaxisPointDisplay;
+        private System.Windows.Forms.Label labelXaxisPointDisplay;
+        private System.Windows.Forms.Label labelYaxisPoint;
+        private System.Windows.Forms.Label labelXaxisPoint;
     }
 }

@@ -84,7 +84,7 @@ namespace GarlaVo
         /// </summary>
         public DateTime[,] LogiLineTime=null!;
 
-        private const int Nichikan = 31;
+        private int Nichikan = 31;
         public DateTime readLogStartDate;
         public bool ChartOnlinePainting;
         public bool ChartOnlineWriting;
@@ -243,13 +243,13 @@ namespace GarlaVo
         {
             if (runFlg)
             {
-                int logpage = Nichikan;
+                int logpage = 31;
                 // Without date mode only pages 0 and 1 are needed, so the log buffers hold 2 pages
                 // instead of 31.
                 if (this.DisableDateMode) { logpage = 2; } //日指定モードなしの時は　0,1に限定する
                 this.log_iLine = new int[logpage];
                 int interval = MyGraphSystemInfor.MySystemParamater.MyChartInfor.SampleTimeMin;
-                if (MyGraphSystemInfor.MySystemParamater.MyChartInfor.SampleMode == SampleModeType.MMdyagen)
+                if (MyGraphSystemInfor.MySystemParamater.MyChartInfor.SampleMode == ChartInfor.sampleMode.Minute)
                 {
                     interval *= 60;
                 }

@@ -310,10 +310,10 @@ namespace GarlaVo {
 							// doubleAdd starts as the whole chart span in ticks and becomes the
 							// tick step per X grid after the division below.
 							doubleAdd = lngEnd - lngStart;
-							if (chartInfor.ChartMode == (int)ChartMode.Week) {
+							if (chartInfor.ChartMode == (int)ChartInfor.CHART_MODE.DAY_MODE) {
 								labelXAxisUnit.Text = GarlaVo.Properties.Resources.uiTxtLabelDay;
 								labelHoursModeOfDay.Text = "";
-							} else if (chartInfor.ChartMode == (int)ChartMode.Day2) {
+							} else if (chartInfor.ChartMode == (int)ChartInfor.CHART_MODE.HOURS_MODE) {
 								labelXAxisUnit.Text = GarlaVo.Properties.Resources.uiTxtLabelHours;
 								labelHoursModeOfDay.Text = "";
 							} else {
@@ -361,7 +361,7 @@ namespace GarlaVo {
 									tm = new DateTime(lngStart + ((long)(r * doubleAdd)));
 
 								}
-								if (chartInfor.ChartMode == (int)ChartMode.Week) { //週間
+								if (chartInfor.ChartMode == (int)ChartInfor.CHART_MODE.DAY_MODE) { //週間
 									// 864000000000 ticks is one day, since a tick is 100 ns. When
 									// there is exactly one grid per day, only the day number is
 									// shown.
@@ -380,7 +380,7 @@ namespace GarlaVo {
 										xAxis.Text = xAxis.Text + "\n" + tm.Day.ToString();
 										labelXAxisUnit.Text = GarlaVo.Properties.Resources.uiTxtLabelXLabelFormat + "\n" + GarlaVo.Properties.Resources.uiTxtLabelDay;
 									}
-								} else if (chartInfor.ChartMode == (int)ChartMode.Day2) { //２４ｈ
+								} else if (chartInfor.ChartMode == (int)ChartInfor.CHART_MODE.HOURS_MODE) { //２４ｈ
 									xAxis.Text = this.MakeShortTimeAsString(tm);
 									if (meiliStr.Length < xAxis.Text.Length) { meiliStr = xAxis.Text; }
 									labelXAxisUnit.Text = GarlaVo.Properties.Resources.uiTxtLabelXLabelFormat;
@@ -535,10 +535,10 @@ namespace GarlaVo {
 					dataInfor.Tag1 = e.RowIndex;
 					dataInfor.Tag2 = e.ColumnIndex;
 
-					GarlaVo.TenKey.Tenkey ts = new GarlaVo.TenKey.Tenkey(this, dataInfor);
+					GarlaVo.Tenkey ts = new GarlaVo.Tenkey(this, dataInfor);
 					if (this.Icon != null) { ts.Icon = this.Icon; }
 					ts.BackColor = this.BackColor;
-					ts.SettingChanged += new GarlaVo.TenKey.Tenkey.SettingEventHandler(this.Tenkey_OnvalueChanged);
+					ts.SettingChanged += new GarlaVo.Tenkey.SettingEventHandler(this.Tenkey_OnvalueChanged);
 					ts.ShowDialog();
 				}
 			}

@@ -115,7 +115,7 @@ namespace GarlaVo.CustomUI
                     // Angular step per character in radians, twice the text width over the radius,
                     // shared out across the characters; empty text divides by zero here.
                     float angle = 2 * width / radius / this.text.Length;
-                    if (this.textDirection == Direction.Right)
+                    if (this.textDirection == Direction.Clockwise)
                     {
                         for (int i = 0; i < this.text.Length; ++i)
                         {
@@ -148,7 +148,7 @@ namespace GarlaVo.CustomUI
                     }
                     break;
                 case Orientation.Circle:
-                   if (this.textDirection == Direction.Right)
+                   if (this.textDirection == Direction.Clockwise)
                     {
                         for (int i = 0; i < this.text.Length; ++i)
                         {
