@@ -1,12 +1,5 @@
 using System;
 using System.Windows.Forms;
-using ShinkoSub;
-using ShinkoPlot;
-using ShinkoComm;
-using GarlaVo;
-using ComFILE;
-using FileTCPIP;
-using FileDataSetTableAdapters;
 
 using System.Resources;
 using DRANEVO.Properties;

@@ -10,7 +10,6 @@ using System.Threading;
 using System.Resources;
 
 using System.Xml.Serialization;
-using Microsoft.Reporting.WinForms;
 
 namespace DRANEVO
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 
-using Graph;
 
 /// <summary>
 /// 比較データ表示画面
@@ -15,11 +14,6 @@ namespace DRANEVO
     /// </summary>
     public partial class formSubDisp_Set_New : Form
     {
-        /// <summary>
-        /// 終了フラグを設定します。
-        /// </summary>
-        public bool EndFlag { set { _bEndFlag = value; } }
-
         /// <summary>
         /// ウインドウリサイズ、コントロールの自動リサイズ
         /// </summary>

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using ShinkoComm200;
 
 namespace DRANEVO
 {
@@ -253,7 +252,6 @@ namespace DRANEVO
         private List<Button> lstDisplay2Buttons;
         private List<Image> lstDisplay2MoveImage;
         private List<Image> lstDisplay2LeaveImage;
-        private bool _bEndFlag;
         private Label _lblWait;
         private Panel _pnlIdle;
         private List<ControlPositionType> _frmF0;
