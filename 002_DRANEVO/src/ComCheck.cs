@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Media;
 using Microsoft.VisualBasic;
-using ShinkoComm;
 
 namespace DRANEVO
 {
