@@ -6,6 +6,7 @@ namespace DRANEVO
     using System.Drawing;
     using System.Reflection;
     using System.Windows.Forms;
+    using GarlaVo;
 
     public partial class formSubDisp_Set_New : Form
 {
