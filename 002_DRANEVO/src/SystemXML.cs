@@ -100,9 +100,9 @@ namespace DRANEVO
             /// </summary>
             public string Password = string.Empty;
             /// <summary>
-            /// PV実測の読込間隔を定義する
+            /// PV実測の読込間隔を定義する (ms)
             /// </summary>
-            public int ValueRead;
+            public int ValueRead = 1000;
             /// <summary>
             /// システムの同期運転開始による制御を定義する
             /// </summary>

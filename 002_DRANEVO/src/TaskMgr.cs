@@ -2400,7 +2400,7 @@ namespace DRANEVO
         #endregion
         #region 通信周りの共通アイテムテーブルを作成
         /// <summary>
-        /// Loads item metadata from DadrPCB1.dat in the working folder, one CSV row per item: name,
+        /// Loads item metadata from DadrPCB1.dat beside the program, one CSV row per item: name,
         /// key, Sbt hex, Tbt hex, min, max, default and warning. More than 143 rows overflow the
         /// arrays. With fewer, the ItemCommon loop reads null keys and throws.
         /// </summary>
@@ -2411,10 +2411,11 @@ namespace DRANEVO
             int Lnocount = 0;
 
             //communicationドラプラ用
-            if (System.IO.File.Exists("DadrPCB1.dat"))
+            string szDadr = Path.Combine(Application.StartupPath, "DadrPCB1.dat");
+            if (System.IO.File.Exists(szDadr))
             {
                 Lnocount = 0;
-                Microsoft.VisualBasic.FileIO.TextFieldParser dr = new Microsoft.VisualBasic.FileIO.TextFieldParser("DadrPCB1.dat");
+                Microsoft.VisualBasic.FileIO.TextFieldParser dr = new Microsoft.VisualBasic.FileIO.TextFieldParser(szDadr);
                 dr.Delimiters = new string[] { ","};
                 while (!dr.EndOfData)
                 {
