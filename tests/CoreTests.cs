@@ -37,6 +37,12 @@ public class CoreTests
         Assert.Equal(Ecst._OutRange, task.ComErrMk(NAK('3')));
         Assert.Equal(Ecst._ATStat, task.ComErrMk(NAK('4')));
         Assert.Equal(Ecst._NG, task.ComErrMk(NAK('9')));
+
+        // _KeyStat tells the user: the box is closed from its own message loop.
+        var closer = new Timer { Interval = 200, Enabled = true };
+        closer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) { f.Close(); break; } };
+        Assert.Equal(Ecst._KeyStat, task.ComErrMk(NAK('5')));
+        closer.Dispose();
         Assert.Equal(Ecst._NonRespon, task.ComErrMk(""));
     }
 
