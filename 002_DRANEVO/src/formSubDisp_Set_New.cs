@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using ShinkoComm200;
+using GarlaVo;
 
 namespace DRANEVO
 {
@@ -253,7 +253,6 @@ namespace DRANEVO
         private List<Button> lstDisplay2Buttons;
         private List<Image> lstDisplay2MoveImage;
         private List<Image> lstDisplay2LeaveImage;
-        private bool _bEndFlag;
         private Label _lblWait;
         private Panel _pnlIdle;
         private List<ControlPositionType> _frmF0;
