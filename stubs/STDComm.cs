@@ -31,6 +31,7 @@ namespace ShinkoComm_V203
         private SerialPort _serial;
         private int _fd = -1;
         private string _lastRecv = "";
+        private string _plainPort;
 
         [DllImport("libc")] private static extern int open(string path, int flags);
         [DllImport("libc")] private static extern int close(int fd);
@@ -41,19 +42,23 @@ namespace ShinkoComm_V203
         public bool PortOpen()
         {
             if (_serial != null || _fd >= 0) return true;
-            try
+            // Mono keeps the descriptor of a failed SerialPort.Open, so a port that opened only as
+            // a plain device path is opened that way again.
+            if (Port != _plainPort)
             {
-                SerialPort sp = new SerialPort(Port, int.Parse(BaudRate), Parity, int.Parse(DataBit), StopBit);
-                sp.Open();
-                _serial = sp;
-                return true;
+                try
+                {
+                    SerialPort sp = new SerialPort(Port, int.Parse(BaudRate), Parity, int.Parse(DataBit), StopBit);
+                    sp.Open();
+                    _serial = sp;
+                    return true;
+                }
+                catch (Exception) { }
             }
-            catch (Exception)
-            {
-                try { _fd = open(Port, 0x2 | 0x100 | 0x800); } // O_RDWR | O_NOCTTY | O_NONBLOCK
-                catch (Exception) { _fd = -1; }
-                return _fd >= 0;
-            }
+            try { _fd = open(Port, 0x2 | 0x100 | 0x800); } // O_RDWR | O_NOCTTY | O_NONBLOCK
+            catch (Exception) { _fd = -1; }
+            _plainPort = _fd >= 0 ? Port : null;
+            return _fd >= 0;
         }
 
         public void PortClose()
