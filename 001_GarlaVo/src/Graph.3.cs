@@ -885,15 +885,13 @@ namespace GarlaVo
                 int intCombo = cb.SelectedIndex;
                 // The combo hides disabled modes, so its index is shifted up to the enum value.
                 // Each disabled mode that sits at or below the picked entry adds one to the index.
-                // The code moves the index down when the mode is at or above the combo position,
-                // so the enum order has to match the position of the hidden entries.
-                if(DisableHoursMode && intCombo >= (int)ChartInfor.CHART_MODE.HOURS_MODE && intCombo>0)
+                if(DisableAutoMode && intCombo >= (int)ChartInfor.CHART_MODE.AUTO_MODE)
                 {
-                    intCombo--;
+                    intCombo++;
                 }
-                if (DisableDateMode && intCombo >= (int)ChartInfor.CHART_MODE.DAY_MODE && intCombo > 0)
+                if (DisableHoursMode && intCombo >= (int)ChartInfor.CHART_MODE.HOURS_MODE)
                 {
-                    intCombo--;
+                    intCombo++;
                 }
                 chartInfor.ChartMode = intCombo;
                 if (chartInfor.ChartMode == (int)ChartInfor.CHART_MODE.HOURS_MODE)

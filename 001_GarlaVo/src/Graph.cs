@@ -429,8 +429,13 @@ namespace GarlaVo
                         if ((info2.DeviceSelected == DeviceNo) && (info2.ChanelSelected == ChanelNo))
                         {
                             // The exponent is old minus new decimal places. For example, going
-                            // from 1 to 3 places multiplies LowAxis by 10^-2 = 0.01.
-                            info2.LowAxis *= Math.Pow(10.0, (double)(oldPt - ch.DecimalPoint));
+                            // from 1 to 3 places multiplies both axis ends by 10^-2 = 0.01. LowAxis
+                            // is set again after HighAxis, as its setter refuses a value at or
+                            // above the old HighAxis.
+                            double low = info2.LowAxis * Math.Pow(10.0, (double)(oldPt - ch.DecimalPoint));
+                            info2.LowAxis = low;
+                            info2.HighAxis *= Math.Pow(10.0, (double)(oldPt - ch.DecimalPoint));
+                            info2.LowAxis = low;
                         }
                     }
                 }
@@ -457,7 +462,10 @@ namespace GarlaVo
                         {
                             if ((info2.DeviceSelected == DeviceNo) && (info2.ChanelSelected == chanel.ChanelNo))
                             {
-                                info2.LowAxis *= Math.Pow(10.0, (double)(oldPt - chanel.DecimalPoint));
+                                double low = info2.LowAxis * Math.Pow(10.0, (double)(oldPt - chanel.DecimalPoint));
+                                info2.LowAxis = low;
+                                info2.HighAxis *= Math.Pow(10.0, (double)(oldPt - chanel.DecimalPoint));
+                                info2.LowAxis = low;
                             }
                         }
                     }

@@ -64,7 +64,7 @@ namespace GarlaVo
             do
             {
                 iTime = System.DateTime.Now.Second;
-                Application.DoEvents();
+                Thread.Sleep(1);
             } while (MsgTime == iTime);
 
         }
@@ -132,7 +132,6 @@ namespace GarlaVo
                 }
 
                 Thread.Sleep(250);
-                Application.DoEvents();
 
                 // 10,000,000 ticks is one second. Example: a 5 s period resyncs if the pass took
                 // 50,000,000 ticks or more.

@@ -75,7 +75,6 @@ namespace GarlaVo
                 }
                 // Checks for requests once per second.
                 Thread.Sleep(1000);
-                Application.DoEvents();
 
             }
 
