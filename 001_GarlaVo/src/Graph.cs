@@ -644,6 +644,8 @@ namespace GarlaVo
 
         private void Graph_Load(object sender, EventArgs e)
         {
+            // The chart settings are written when the window holding the chart closes.
+            this.ParentForm.FormClosing += new FormClosingEventHandler(this.ParentForm_FormClosing);
             this.DateTimePickerAutoModeOfHours.Format = DateTimePickerFormat.Custom;
             this.DateTimePickerAutoModeOfHours.CustomFormat = "HH";
             this.DateTimePickerHoursModeOfEnd.Format = DateTimePickerFormat.Custom;

@@ -63,18 +63,21 @@ namespace DRANEVO
 
             _task._graphSystemInfor = graph.MyGraphSystemInfor;
             graph.MyGraphSystemInfor.XMLRead();
+            GraphSystemInfor.SystemParameter chartPara = graph.MyGraphSystemInfor.MySystemParamater;
             if (!graph.MyGraphSystemInfor.SystemFileExists)
             {
-                GraphSystemInfor.SystemParameter chartPara = graph.MyGraphSystemInfor.MySystemParamater;
-                chartPara.DeviceNoMax = 1;
+                System.Collections.Generic.List<ChanelInfor> chanels = new System.Collections.Generic.List<ChanelInfor>();
+                for (int i = 0; i < ChartItems.Length; i++)
+                {
+                    chanels.Add(new ChanelInfor(_task.Com_Mno[ChartItems[i]], _task.MakeUnit(ChartItems[i])));
+                    chartPara.AddGraphChanel(new GraphChanelInfor { ChanelSelected = i });
+                }
+                chartPara.AddDevice(_task.Com_Mno[0], chanels);
                 chartPara.DeviceConnect = 1;
                 chartPara.ChanelNoMax = ChartItems.Length;
-                chartPara.AddDevice(_task.Com_Mno[0], new System.Collections.Generic.List<ChanelInfor>());
-                foreach (ushort nCom in ChartItems)
-                {
-                    chartPara.DeviceInforList[0].AddChanel(_task.Com_Mno[nCom]);
-                }
             }
+            graph.MyGraphSystemInfor.SetOnlineAllDevice(true, true);
+            graph.DisplayChannelList = true;
             graph.InitializeUI();
             graph.StartChart(true);
             tmRefresh.Start();
