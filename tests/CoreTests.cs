@@ -40,7 +40,7 @@ public class CoreTests
 
         // _KeyStat tells the user: the box is closed from its own message loop.
         var closer = new Timer { Interval = 200, Enabled = true };
-        closer.Tick += (s, e) => { foreach (Form f in Application.OpenForms) { f.Close(); break; } };
+        closer.Tick += (s, e) => Application.OpenForms[Application.OpenForms.Count - 1].Close(); // the newest form is the box
         Assert.Equal(Ecst._KeyStat, task.ComErrMk(NAK('5')));
         closer.Dispose();
         Assert.Equal(Ecst._NonRespon, task.ComErrMk(""));

@@ -1,0 +1,50 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using DRANEVO;
+using Xunit;
+
+public class MainTests
+{
+    [Fact]
+    public void MainWindowGoesOnlineAndShowsThePvReadFromTheDevice()
+    {
+        string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
+        string dir = Application.StartupPath;
+        string link = "/dev/ttyS" + Process.GetCurrentProcess().Id;
+        string[] rows = File.ReadAllLines(Path.Combine(dir, "DadrPCB1.dat"));
+        string[] pv = rows[125].Split(',');
+        pv[6] = "253"; // the stand-in's PV
+        rows[125] = string.Join(",", pv);
+        File.WriteAllLines(Path.Combine(dir, "PV253.dat"), rows);
+        File.WriteAllText(Path.Combine(dir, "System.xml"), "<SystemParamater><CommPort>" + link + "</CommPort></SystemParamater>");
+        var standIn = Process.Start(new ProcessStartInfo("python3", $"{root}/stubs/controller.py {dir}/PV253.dat {link}")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+        standIn.StandardOutput.ReadLine();
+        try
+        {
+            using (var main = new formMain())
+            {
+                main.Show();
+                var tab = (tabSingleChannel)main.Controls.Find("tabOne", true)[0];
+                ((Button)tab.Controls.Find("btnOnlineOffline", true)[0]).PerformClick();
+                tab._trsDlg.upload(false);
+                Label lblPV = (Label)tab.Controls.Find("lblPV", true)[0];
+                for (int i = 0; i < 100 && lblPV.Text.Trim() != "253"; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+                Assert.Equal("253", lblPV.Text.Trim());
+                main.Close();
+            }
+        }
+        finally
+        {
+            Process.Start("kill", standIn.Id.ToString()).WaitForExit();
+            standIn.WaitForExit();
+            File.Delete(Path.Combine(dir, "System.xml"));
+        }
+    }
+}
