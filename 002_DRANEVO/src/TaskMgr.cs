@@ -3583,6 +3583,8 @@ namespace DRANEVO
                     #region プリント実行
                     // The handler is detached after the preview closes, so reusing the document
                     // does not draw the page twice.
+                    // The first page printed is copy 1.
+                    _copyNumber = 1;
                     doc.PrintPage += new PrintPageEventHandler(doc_PrintPage);
                     using (PrintPreviewDialog printPreviewDialog = new PrintPreviewDialog())
                     {
