@@ -71,19 +71,20 @@ namespace DRANEVO
             // 
             // formReadDisp
             // 
-            this.ClientSize = new System.Drawing.Size(494, 130);
             this.ControlBox = false;
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Controls.Add(this.Label1);
             this.Controls.Add(this.lblMsg);
             this.Controls.Add(this.prgProgress);
             this.Controls.Add(this.lblpercent);
             this.Controls.Add(this.btnCancel);
-            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Name = "formReadDisp";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = Resources.ReadDisp_000_formReadDisp;
             this.TopMost = true;
+            // Set after Text: with no control box, Mono sizes the client area from the caption then.
+            this.ClientSize = new System.Drawing.Size(494, 130);
             this.ResumeLayout(false);
         }
 
