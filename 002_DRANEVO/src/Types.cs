@@ -45,7 +45,7 @@ namespace DRANEVO
         _CopyData,
         _ScreenSettingValue,
         /// <summary>Factory settings (DataDefaut).</summary>
-        _Default,
+        _Default = _NoneFile,
         _Defaut = _Default,
         _OFF = _Default,
     }

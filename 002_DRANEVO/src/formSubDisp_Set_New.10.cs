@@ -672,7 +672,7 @@ namespace DRANEVO
             // A new option dialog is created for each click and shown modally over this form.
             formOptionSet _optiondlg = new formOptionSet(_task);
             DialogResult _result = _optiondlg.ShowDialog(this);
-            if (_result != DialogResult.Cancel) return;
+            if (_result == DialogResult.Cancel) return;
 
             _task.SubDispUpdateReq = true;
         }

@@ -74,12 +74,11 @@ namespace DRANEVO
                             if (uiLoop < 69 || (uiLoop > 78))
                             {
                                 x.Clear();
-                                // Every combo box except PT_cmbPTN writes its displayed text. Each
-                                // of those rows is labelled with the run-pattern-number caption,
-                                // whatever the box is.
+                                // Every combo box except PT_cmbPTN writes its caption and its
+                                // displayed text.
                                 if (lstComboBoxs[uiLoop] != PT_cmbPTN)
                                 {
-                                    x.Append(DRANEVO.Properties.Resources.SubDisp_Set_New_231_RunPatternNo + ",");
+                                    x.Append(lstLablesName[uiLoop].Text + ",");
                                     x.Append(lstComboBoxs[uiLoop].Text);
                                 }
                                 else

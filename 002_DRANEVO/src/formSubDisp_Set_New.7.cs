@@ -236,7 +236,7 @@ namespace DRANEVO
             // per such slot.
             foreach (ComboBox ComboBox in lstComboBoxs.ToList())
             {
-                ComboBox.TextChanged += new EventHandler(this.cmbBox_TextChanged);
+                ComboBox.SelectedIndexChanged += new EventHandler(this.cmbBox_TextChanged);
                 ComboBox.KeyDown += new KeyEventHandler(this.cmbBox_KeyDownUp);
                 ComboBox.KeyUp += new KeyEventHandler(this.cmbBox_KeyDownUp);
                 ComboBox.KeyPress += new KeyPressEventHandler(this.cmbBox_KeyPress);

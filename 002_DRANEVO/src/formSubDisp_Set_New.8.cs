@@ -194,7 +194,7 @@ namespace DRANEVO
                 // A box's position in lstComboBoxs is its item number, so the list order must
                 // match the device item numbers.
                 ushort no = (ushort)this.lstComboBoxs.IndexOf(box);
-                // Item 0x77 selects the pattern to show; offline it is written straight into the
+                // Item 0x77 selects the pattern to show; offline it is written, 1-based, straight into the
                 // active data set and skips the compare-and-write path below. On the live device
                 // it goes through the normal path, where only SetPatternNo changes and nothing is
                 // sent.
@@ -202,28 +202,28 @@ namespace DRANEVO
                 {
                     if (this._task.RDFStat == ERDFs._CopyData)
                     {
-                        this._task.DataCopy[Common.GetDicKey(0x77, 0)] = (short)box.SelectedIndex;
+                        this._task.DataCopy[Common.GetDicKey(0x77, 0)] = (short)(box.SelectedIndex + 1);
                         this._task.SetPatternNo = (short)(box.SelectedIndex + 1);
                         this._task.SubDispUpdateReq = true;
                         return;
                     }
                     if (this._task.RDFStat == ERDFs._ReadFile)
                     {
-                        this._task.DataRead[Common.GetDicKey(0x77, 0)] = (short)box.SelectedIndex;
+                        this._task.DataRead[Common.GetDicKey(0x77, 0)] = (short)(box.SelectedIndex + 1);
                         this._task.SetPatternNo = (short)(box.SelectedIndex + 1);
                         this._task.SubDispUpdateReq = true;
                         return;
                     }
                     if (this._task.RDFStat == ERDFs._ScreenSettingValue)
                     {
-                        this._task.DataScreenSetting[Common.GetDicKey(0x77, 0)] = (short)box.SelectedIndex;
+                        this._task.DataScreenSetting[Common.GetDicKey(0x77, 0)] = (short)(box.SelectedIndex + 1);
                         this._task.SetPatternNo = (short)(box.SelectedIndex + 1);
                         this._task.SubDispUpdateReq = true;
                         return;
                     }
                     if (this._task.RDFStat == ERDFs._NoneFile)
                     {
-                        this._task.DataDefaut[Common.GetDicKey(0x77, 0)] = (short)box.SelectedIndex;
+                        this._task.DataDefaut[Common.GetDicKey(0x77, 0)] = (short)(box.SelectedIndex + 1);
                         this._task.SetPatternNo = (short)(box.SelectedIndex + 1);
                         this._task.SubDispUpdateReq = true;
                     }
