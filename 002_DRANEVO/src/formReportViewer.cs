@@ -37,9 +37,10 @@ namespace DRANEVO
             //
             this.tabReport.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tabReport.Name = "tabReport";
+            string[] captions = new string[] { "Settings", "Header", "Steps", "PID blocks", "Patterns" };
             foreach (System.Data.DataTable table in this.DataSet1.Tables)
             {
-                System.Windows.Forms.TabPage page = new System.Windows.Forms.TabPage(table.TableName);
+                System.Windows.Forms.TabPage page = new System.Windows.Forms.TabPage(captions[this.DataSet1.Tables.IndexOf(table)]);
                 System.Windows.Forms.DataGridView grid = new System.Windows.Forms.DataGridView();
                 grid.Dock = System.Windows.Forms.DockStyle.Fill;
                 grid.Name = "grid" + table.TableName;
