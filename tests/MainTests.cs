@@ -8,7 +8,7 @@ using Xunit;
 public class MainTests
 {
     [Fact]
-    public void MainWindowGoesOnlineAndShowsThePvReadFromTheDevice()
+    public void MainWindowGoesOnlineShowsThePvRunsAndKeepsItsSettings()
     {
         string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
         string dir = Application.StartupPath;
@@ -37,14 +37,29 @@ public class MainTests
                     System.Threading.Thread.Sleep(100);
                 }
                 Assert.Equal("253", lblPV.Text.Trim());
+
+                // RUN writes the device; its run state brings up HOLD.
+                ((Button)tab.Controls.Find("btnRUN", true)[0]).PerformClick();
+                Control hold = tab.Controls.Find("btnHOLD", true)[0];
+                for (int i = 0; i < 50 && !hold.Visible; i++)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(100);
+                }
+                Assert.True(hold.Visible);
+                ((TabControl)main.Controls.Find("tabControl1", true)[0]).SelectedIndex = 1; // the chart
+                Application.DoEvents();
                 main.Close();
             }
+            Assert.Contains("<CommPort>" + link + "</CommPort>", File.ReadAllText(Path.Combine(dir, "System.xml")));
+            Assert.True(File.Exists(Path.Combine(dir, "GraphSystemInfor.xml")));
         }
         finally
         {
             Process.Start("kill", standIn.Id.ToString()).WaitForExit();
             standIn.WaitForExit();
             File.Delete(Path.Combine(dir, "System.xml"));
+            File.Delete(Path.Combine(dir, "GraphSystemInfor.xml"));
         }
     }
 }
