@@ -5,7 +5,8 @@ Creates a pseudo-terminal, sets it raw, links it as a /dev/ttyS name (System.xml
 answers requests in the frame layout of stubs/STDComm.cs from a register map keyed by item code,
 seeded from DadrPCB1.dat's default column. A write stores the value (NAK 3 outside min..max,
 NAK 2 for an unknown item); writes to RUN/STOP (120), HOLD (121), ADV (122) and AT (45) change
-the state word 136. Answers every address.
+the state word 136; RUN starts pattern 119 at step 1 and ADV moves to the next step (item 130).
+Answers every address.
 
 Usage: python3 stubs/controller.py [DadrPCB1.dat] [/dev/ttyS99]
 """
@@ -37,7 +38,7 @@ def main():
         for d in ('123456789A' if i in HUNDREDS else kmk[i][1]):
             row[code(i, d)] = i
             val[code(i, d)] = int(r[6])
-    state = code(136, '0')
+    state, ptn, step = code(136, '0'), code(119, '0'), code(130, '0')
 
     def answer(addr, cmd, item, count, data):
         if item not in row:
@@ -59,9 +60,13 @@ def main():
             i, s = row[c], val[state]
             if i == 120:
                 s = (s | RUN) & ~(HOLD | END) if v else s & ~(RUN | HOLD | AT | END)
+                if v:                                  # item 130: pattern in bits 0-3, step in 4-7
+                    val[step] = (val[ptn] & 0x0F) | 0x10
             elif i == 121 and s & RUN:
                 s = s | HOLD if v else s & ~HOLD
-            elif i == 122 and v and s & RUN:           # one-step pattern: advancing ends it
+            elif i == 122 and v and s & RUN and val[step] >> 4 < 10:
+                val[step] += 0x10                      # next step
+            elif i == 122 and v and s & RUN:           # advancing past step 10 ends the pattern
                 s = (s & ~(RUN | HOLD | AT)) | END
             elif i == 45 and s & RUN:
                 s = s | AT if v else s & ~AT

@@ -47,6 +47,7 @@ public class MainTests
                     System.Threading.Thread.Sleep(100);
                 }
                 Assert.True(hold.Visible);
+                Assert.Equal("1", tab.Controls.Find("lblSTEP", true)[0].Text); // the run starts at step 1
                 ((TabControl)main.Controls.Find("tabControl1", true)[0]).SelectedIndex = 1; // the chart
                 Application.DoEvents();
                 main.Close();
