@@ -125,6 +125,31 @@ public class GarlaVoTests
     }
 
     [Fact]
+    public void ChartSettingsKeepPenWidthAndClampedXGridsInTheirFile()
+    {
+        var file = Path.Combine(Application.StartupPath, "GraphSystemInfor.xml");
+        try
+        {
+            using (var f = new Form())
+            {
+                var g = Host(f);
+                Find<ComboBox>(g, "comboBoxPenWidth").SelectedItem = 4;
+                var x = Find<ComboBox>(g, "comboBoxXaxisGrids");
+                x.Text = "99"; // typed, as the panel's TextUpdate sees it
+                typeof(ComboBox).GetMethod("OnTextUpdate", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(x, new object[] { EventArgs.Empty });
+                f.Close(); // the host's closing writes the file
+            }
+            using (var f = new Form())
+            {
+                var g = Host(f, h => h.MyGraphSystemInfor.XMLRead());
+                Assert.Equal(4, Find<ComboBox>(g, "comboBoxPenWidth").SelectedItem);
+                Assert.Equal(48, Find<ComboBox>(g, "comboBoxXaxisGrids").SelectedItem);
+            }
+        }
+        finally { File.Delete(file); }
+    }
+
+    [Fact]
     public void SetDecimalPointRescalesBothAxisEnds()
     {
         var g = new Graph();
