@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -21,7 +22,8 @@ public class SettingsScreenTests
     }
 
     // Default data (RDFStat _NoneFile): each choice row carries its own caption, and the run
-    // pattern row its default value.
+    // pattern row its default value. EVT1 shows its longest choice text; every row
+    // has one field a column: the version alone, caption and value, then name and ten values.
     [Fact]
     public void ExportWritesEachChoiceUnderItsCaptionAndTheDefaultData()
     {
@@ -29,11 +31,33 @@ public class SettingsScreenTests
         string file = Path.GetTempFileName();
         using (var screen = OpenOffline(task))
         {
+            task.DataDefaut[Common.GetDicKey(90, 0)] = 12;
+            task.SubDispUpdateReq = true;
+            screen.LoadProc();
             typeof(formSubDisp_Set_New).GetMethod("DatFileSaveProc", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(screen, new object[] { file });
         }
-        string[] runPattern = File.ReadAllLines(file).Where(l => l.StartsWith(Resources.SubDisp_Set_New_231_RunPatternNo + ",")).ToArray();
+        string[] rows = File.ReadAllLines(file);
         File.Delete(file);
+        string[] runPattern = rows.Where(l => l.StartsWith(Resources.SubDisp_Set_New_231_RunPatternNo + ",")).ToArray();
         Assert.Equal(new[] { Resources.SubDisp_Set_New_231_RunPatternNo + ",1" }, runPattern);
+        Assert.Contains(rows, l => l.EndsWith(Resources.SubDisp_Set_New_015_AT_cmbA1_Items12));
+        int grid = Array.FindIndex(rows, l => l.StartsWith(Resources.SubDisp_Set_New_202_Label2 + "1,"));
+        Assert.Equal(rows.Select((l, i) => i == 0 ? 1 : i < grid ? 2 : 11), rows.Select(l => l.Split(',').Length));
+    }
+
+    // Each choice box writes its choice index (the pattern box 1-based) to the item of its slot.
+    [Fact]
+    public void HighestChoiceOfEachBoxLiesInItsItemRange()
+    {
+        var task = new TaskMgr();
+        using (var screen = OpenOffline(task))
+        {
+            var boxes = (List<ComboBox>)typeof(formSubDisp_Set_New).GetField("lstComboBoxs", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
+            Func<int, int> highest = item => boxes[item].Items.Count - (item == 0x77 ? 0 : 1);
+            var outside = Enumerable.Range(0, boxes.Count).Where(item => boxes[item].Items.Count > 0
+                && (highest(item) < task.Com_Min[item] || highest(item) > task.Com_Max[item]));
+            Assert.Empty(outside);
+        }
     }
 
     [Fact]
