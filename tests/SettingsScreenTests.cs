@@ -85,13 +85,17 @@ public class SettingsScreenTests
                 var dlg = Application.OpenForms.OfType<formOptionSet>().FirstOrDefault();
                 if (dlg == null) return;
                 timer.Stop();
+                ((CheckBox)dlg.Controls.Find("chkOption2", true).Single()).Checked = true; // EVT2
+                ((CheckBox)dlg.Controls.Find("chkOption3", true).Single()).Checked = true; // EVT3
                 ((Button)dlg.Controls.Find("btnOK", true).Single()).PerformClick();
             };
             timer.Start();
             var menu = (ToolStripMenuItem)typeof(formSubDisp_Set_New).GetField("modelChangeOToolStripMenuItem", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
             menu.PerformClick();
             timer.Dispose();
+            Assert.True(task.SubDispUpdateReq);
+            screen.LoadProc();
         }
-        Assert.True(task.SubDispUpdateReq);
+        Assert.True(task.Com_Visible[95] && task.Com_Visible[100]); // their type rows are exported again
     }
 }

@@ -227,6 +227,7 @@ namespace DRANEVO
 			else
 			{
 				 this.grbEVT2.Visible         = true;
+				 _task.Com_Visible[ 95 ] = true;
 				
 				 // Same rule as EVT1, except that type 20 is also in this set.
 				 if (_task.DataRD[ Common.GetDicKey(95, 0) ] == 0 || 
@@ -373,6 +374,7 @@ namespace DRANEVO
 			else
 			{
 				 this.grbEVT3.Visible         = true;
+				 _task.Com_Visible[ 100 ] = true;
 				
 				 // Same type set as EVT1. Type 20 is not included here.
 				 if (_task.DataRD[ Common.GetDicKey(100, 0) ] == 0 || 
