@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using DRANEVO;
 using Xunit;
@@ -37,6 +38,11 @@ public class MainTests
                     System.Threading.Thread.Sleep(100);
                 }
                 Assert.Equal("253", lblPV.Text.Trim());
+                var chart = (GarlaVo.Graph)main.Controls.Find("graph", true)[0];
+                Assert.Equal(1, chart.MyGraphSystemInfor.MySystemParamater.DeviceInforList[0].ChanelInforList[2].DecimalPoint); // MV1 as 45.6
+                var task = (TaskMgr)typeof(formMain).GetField("_task", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+                Assert.Equal(Application.ProductVersion, task.MonitorVer); // the export's first line
+                Assert.True(Directory.Exists(task.csvdataDir)); // where the export's dialog opens
 
                 // RUN writes the device; its run state brings up HOLD.
                 ((Button)tab.Controls.Find("btnRUN", true)[0]).PerformClick();
@@ -60,6 +66,7 @@ public class MainTests
             standIn.WaitForExit();
             File.Delete(Path.Combine(dir, "System.xml"));
             File.Delete(Path.Combine(dir, "GraphSystemInfor.xml"));
+            if (Directory.Exists(Path.Combine(dir, "csvdata"))) Directory.Delete(Path.Combine(dir, "csvdata"));
         }
     }
 }

@@ -50,6 +50,9 @@ namespace DRANEVO
             _task.SetDataDir = Path.Combine(Application.StartupPath, "SetData");
             _task.csvdataDir = Path.Combine(Application.StartupPath, "csvdata");
             _task.ChartDataDir = Path.Combine(Application.StartupPath, "ChartData");
+            Directory.CreateDirectory(_task.csvdataDir);
+            Directory.CreateDirectory(_task.ChartDataDir);
+            _task.MonitorVer = Application.ProductVersion;
         }
 
         /// <summary>
@@ -88,6 +91,7 @@ namespace DRANEVO
             tabOne.RefreshScreen();
             for (int i = 0; i < ChartItems.Length; i++)
             {
+                graph.SetDecimalPoint(0, i, (byte)_task.GetDigit(ChartItems[i]));
                 graph.SetValue(0, i, _task.MakeText(ChartItems[i], 0, 0));
             }
         }

@@ -171,6 +171,7 @@ namespace DRANEVO
             write.SetParameter(_task.GetItemList(EListType._WRITEALL));
             // Raised on the write thread before it clears the error flags.
             write.OnComplete += (s, e) => { ok = !_task.ComunicationError && !_task.Download_WriteError; done = true; };
+            _task.ComunicationError = false;
             write.WriteStart();
             while (!done)
             {
