@@ -80,10 +80,6 @@ namespace DRANEVO
 
                 if (_bLoadingDisp)
                 {
-                    frmWait.StartPosition = FormStartPosition.Manual;
-                    frmWait.Left = (Screen.PrimaryScreen.Bounds.Width / 2) - (_task.formReadDisp_HalfWidth);
-                    frmWait.Top = (Screen.PrimaryScreen.Bounds.Height / 2) + (_task.formSubDisp_TRS_HalfHeight);
-
                     frmWait.ShowScreen();
                 }
 
@@ -110,9 +106,7 @@ namespace DRANEVO
 
                     Application.DoEvents();
 
-                    double dProgressValue = ((double)(j + 1) / (double)_lstItems.Count) * 100;
-                    frmWait.ProgressValue = dProgressValue;
-                    frmWait.lblpercent.Text = (int)dProgressValue + "% " + Resources.msg0181 + "...";
+                    frmWait.ProgressValue = ((double)(j + 1) / (double)_lstItems.Count) * 100;
                 }
 
                 if (_bLoadingDisp)
