@@ -280,7 +280,7 @@ namespace GarlaVo
             return XMLWrite(FILE_NAME, MySystemParamater);
         }
         //使いまわし可能の書き込みファイル
-        private Boolean XMLWrite(string szFileName, object obj)
+        public static Boolean XMLWrite(string szFileName, object obj)
         {
             //エラー発生時には作成したパスを表示する
             string szPath = "";

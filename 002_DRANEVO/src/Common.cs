@@ -50,25 +50,10 @@ namespace DRANEVO
             return obj;
         }
 
-        /// <summary>Writes obj to szFileName under Application.StartupPath.</summary>
+        /// <summary>Writes obj to szFileName under Application.StartupPath, as the chart's settings are written.</summary>
         public static bool XMLWrite(string szFileName, object obj)
         {
-            string szPath = "";
-            try
-            {
-                szPath = Path.Combine(Application.StartupPath, szFileName);
-                XmlSerializer serializer = new XmlSerializer(obj.GetType());
-                using (FileStream fs = new FileStream(szPath, FileMode.Create))
-                {
-                    serializer.Serialize(fs, obj);
-                    return true;
-                }
-            }
-            catch (Exception e)
-            {
-                MessageBox.Show(e.Message + szPath, MethodBase.GetCurrentMethod().Name);
-            }
-            return false;
+            return GraphSystemInfor.XMLWrite(szFileName, obj);
         }
 
         public static ControlPositionType CreateControlPos(Control ctrl)
