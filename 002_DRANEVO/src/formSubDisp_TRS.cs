@@ -149,20 +149,9 @@ namespace DRANEVO
             BeginTransfer();
             List<ComRWInf> items = _task.GetItemList(EListType._AllRD);
             _task.DictionaryCopy(_task.DataRD, _task.DataTemporary, items);
-            switch (_task.RDFStat)
+            if (_task.RDFStat != ERDFs._PCB1File)
             {
-                case ERDFs._ReadFile:
-                    _task.DictionaryCopy(_task.DataRead, _task.DataRD, items);
-                    break;
-                case ERDFs._CopyData:
-                    _task.DictionaryCopy(_task.DataCopy, _task.DataRD, items);
-                    break;
-                case ERDFs._ScreenSettingValue:
-                    _task.DictionaryCopy(_task.DataScreenSetting, _task.DataRD, items);
-                    break;
-                case ERDFs._NoneFile:
-                    _task.DictionaryCopy(_task.DataDefaut, _task.DataRD, items);
-                    break;
+                _task.DictionaryCopy(formSettingDisp.SourceData(_task), _task.DataRD, items);
             }
 
             bool done = false, ok = false;
