@@ -127,21 +127,7 @@ namespace DRANEVO
             int to = P_cmbPtCopy.SelectedIndex;
             if (_task.RDFStat != ERDFs._ScreenSettingValue)
             {
-                switch (_task.RDFStat)
-                {
-                    case ERDFs._ReadFile:
-                        _task.DictionaryCopy(_task.DataRead, _task.DataScreenSetting, _task.GetItemList(EListType._AllRD));
-                        break;
-                    case ERDFs._CopyData:
-                        _task.DictionaryCopy(_task.DataCopy, _task.DataScreenSetting, _task.GetItemList(EListType._AllRD));
-                        break;
-                    case ERDFs._PCB1File:
-                        _task.DictionaryCopy(_task.DataRD, _task.DataScreenSetting, _task.GetItemList(EListType._AllRD));
-                        break;
-                    default:
-                        _task.DictionaryCopy(_task.DataDefaut, _task.DataScreenSetting, _task.GetItemList(EListType._AllRD));
-                        break;
-                }
+                _task.DictionaryCopy(formSettingDisp.SourceData(_task), _task.DataScreenSetting, _task.GetItemList(EListType._AllRD));
                 _task.RDFStat = ERDFs._ScreenSettingValue;
             }
             foreach (ComRWInf item in _task.GetItemList(EListType._PTBLK))

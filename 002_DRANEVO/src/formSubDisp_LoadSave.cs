@@ -157,15 +157,7 @@ namespace DRANEVO
 
         private void btnSave_Click(object sender, EventArgs e)
         {
-            Dictionary<string, short> data;
-            switch (_task.RDFStat)
-            {
-                case ERDFs._ScreenSettingValue: data = _task.DataScreenSetting; break;
-                case ERDFs._ReadFile: data = _task.DataRead; break;
-                case ERDFs._CopyData: data = _task.DataCopy; break;
-                case ERDFs._PCB1File: data = _task.DataRD; break;
-                default: data = _task.DataDefaut; break;
-            }
+            Dictionary<string, short> data = formSettingDisp.SourceData(_task);
             List<string> lines = new List<string>();
             foreach (KeyValuePair<string, short> kv in data)
             {
