@@ -80,6 +80,10 @@ namespace DRANEVO
 
                 if (_bLoadingDisp)
                 {
+                    frmWait.StartPosition = FormStartPosition.Manual;
+                    frmWait.Left = (Screen.PrimaryScreen.Bounds.Width / 2) - (_task.formReadDisp_HalfWidth);
+                    frmWait.Top = (Screen.PrimaryScreen.Bounds.Height / 2) + (_task.formSubDisp_TRS_HalfHeight);
+
                     frmWait.ShowScreen();
                 }
 
@@ -106,7 +110,9 @@ namespace DRANEVO
 
                     Application.DoEvents();
 
-                    frmWait.ProgressValue = ((double)(j + 1) / (double)_lstItems.Count) * 100;
+                    double dProgressValue = ((double)(j + 1) / (double)_lstItems.Count) * 100;
+                    frmWait.ProgressValue = dProgressValue;
+                    frmWait.lblpercent.Text = (int)dProgressValue + "% " + Resources.msg0181 + "...";
                 }
 
                 if (_bLoadingDisp)

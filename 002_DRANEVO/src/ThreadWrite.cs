@@ -106,6 +106,12 @@ namespace DRANEVO
                 if (_bLoadingDisp)
                 {
                     //画面の中央へ表示 / 加熱停止・自動昇降温終了メッセージ位置調整
+                    frmWait.StartPosition = FormStartPosition.Manual;
+                    // Horizontally centred on the primary screen, vertically offset below centre
+                    // by the value from TaskMgr.
+                    frmWait.Left = (Screen.PrimaryScreen.Bounds.Width / 2) - (_task.formReadDisp_HalfWidth);
+                    frmWait.Top = (Screen.PrimaryScreen.Bounds.Height / 2) + (_task.formSubDisp_TRS_HalfHeight);
+
                     frmWait.ShowScreen();
                 }
 
@@ -174,6 +180,7 @@ namespace DRANEVO
                     // Percent of items done, e.g. item 3 of 8 gives 37.5, shown as "37%".
                     _dProgressValue = ((double)(cnt + 1) / (double)_lstItems.Count) * 100;
                     frmWait.ProgressValue = (_dProgressValue);
+                    frmWait.lblpercent.Text = (int)_dProgressValue + "% " + Resources.msg0181 + "...";
 
                 }
 

@@ -12,17 +12,15 @@ namespace DRANEVO
     public class formReadDisp : Form
     {
         private bool _bCancel;
-        private TaskMgr _task;
 
         private Label Label1;
         private Label lblMsg;
         private ProgressBar prgProgress;
-        private Label lblpercent;
+        public Label lblpercent;
         private Button btnCancel;
 
         public formReadDisp(TaskMgr task)
         {
-            _task = task;
             InitializeComponent();
         }
 
@@ -82,6 +80,7 @@ namespace DRANEVO
             this.Controls.Add(this.btnCancel);
             this.Name = "formReadDisp";
             this.ShowInTaskbar = false;
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = Resources.ReadDisp_000_formReadDisp;
             this.TopMost = true;
             // Set after Text: with no control box, Mono sizes the client area from the caption then.
@@ -100,25 +99,14 @@ namespace DRANEVO
             get { return _bCancel; }
         }
 
-        /// <summary>Progress in percent, 0 to 100; the label shows it as e.g. "37% done...".</summary>
+        /// <summary>Progress in percent, 0 to 100.</summary>
         public double ProgressValue
         {
-            set
-            {
-                prgProgress.Value = (int)value;
-                lblpercent.Text = (int)value + "% " + Resources.msg0181 + "...";
-            }
+            set { prgProgress.Value = (int)value; }
         }
 
-        /// <summary>
-        /// Shown horizontally centred on the primary screen, vertically offset below centre by the
-        /// value from TaskMgr.
-        /// </summary>
         public void ShowScreen()
         {
-            StartPosition = FormStartPosition.Manual;
-            Left = (Screen.PrimaryScreen.Bounds.Width / 2) - (_task.formReadDisp_HalfWidth);
-            Top = (Screen.PrimaryScreen.Bounds.Height / 2) + (_task.formSubDisp_TRS_HalfHeight);
             Show();
             Refresh();
         }
