@@ -109,6 +109,11 @@ namespace GarlaVo.CustomUI
                 radius = this.ClientRectangle.Height * 0.9f / 2;
             }
 
+            if (this.text == null)
+            {
+                return;
+            }
+
             switch (this.textOrientation)
             {
                 case Orientation.Arc:
