@@ -127,6 +127,7 @@ namespace GarlaVo
             if (this.ChanelInforList != null)
             {
                 info.ChanelNo = this.ChanelInforList.Count;
+                info.DeviceNo = this.deviceNo;
                 this.ChanelInforList.Add(info);
             }
         }
@@ -139,6 +140,7 @@ namespace GarlaVo
             if (this.ChanelInforList != null)
             {
                 info.ChanelNo = this.ChanelInforList.Count;
+                info.DeviceNo = this.deviceNo;
                 this.ChanelInforList.Add(info);
             }
         }
@@ -148,6 +150,7 @@ namespace GarlaVo
             if (this.ChanelInforList != null)
             {
                 chanelInfor.ChanelNo = this.ChanelInforList.Count;
+                chanelInfor.DeviceNo = this.deviceNo;
                 this.ChanelInforList.Add(chanelInfor);
             }
         }
