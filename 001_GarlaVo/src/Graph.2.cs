@@ -465,7 +465,10 @@ namespace GarlaVo {
                     for (int i = 0; i < MyGraphSystemInfor.MySystemParamater.GraphChanelInforList.Count; i++)
                     {
                         GraphChanelInfor graphchanelinfor = MyGraphSystemInfor.MySystemParamater.GraphChanelInforList[i];
-                        if (graphchanelinfor.DisplayEnable)
+                        if (graphchanelinfor.DisplayEnable &&
+                            graphchanelinfor.DeviceSelected >= 0 && graphchanelinfor.ChanelSelected >= 0 &&
+                            graphchanelinfor.DeviceSelected < MyGraphSystemInfor.MySystemParamater.DeviceConnect &&
+                            graphchanelinfor.ChanelSelected < MyGraphSystemInfor.MySystemParamater.ChanelNoMax)
                         {
                             // This draws one segment for each row appended since the last paint.
                             // It starts at the last row drawn before.
@@ -518,7 +521,7 @@ namespace GarlaVo {
 
                                     }
                                 }
-                                if (OldRowOfOnline[torow, i] >= 0)
+                                if (OldRowOfOnline[torow, i] >= 0 && OldRowOfOnline[torow, i] < log_iLine[torow] - 1)
                                 {
                                     n = OldRowOfOnline[torow, i];
                                     if (IsNumeric(logdatabf[torow, col, n]) && IsNumeric(logdatabf[torow, col, n + 1]) &&
@@ -649,7 +652,10 @@ namespace GarlaVo {
                     for (int i = 0; i < MyGraphSystemInfor.MySystemParamater.GraphChanelInforList.Count; i++)
                     {
                         graphchanelinfor = MyGraphSystemInfor.MySystemParamater.GraphChanelInforList[i];
-                        if (graphchanelinfor != null && graphchanelinfor.DisplayEnable)
+                        if (graphchanelinfor != null && graphchanelinfor.DisplayEnable &&
+                            graphchanelinfor.DeviceSelected >= 0 && graphchanelinfor.ChanelSelected >= 0 &&
+                            graphchanelinfor.DeviceSelected < MyGraphSystemInfor.MySystemParamater.DeviceConnect &&
+                            graphchanelinfor.ChanelSelected < MyGraphSystemInfor.MySystemParamater.ChanelNoMax)
                         {
                             chaneinfor = MyGraphSystemInfor.MySystemParamater.DeviceInforList[graphchanelinfor.DeviceSelected].ChanelInforList[graphchanelinfor.ChanelSelected];
                             if (i < DataGridView1.RowCount && !DataGridView1.Rows[i].IsNewRow)
@@ -702,8 +708,10 @@ namespace GarlaVo {
                 cursor_val = CursorDispMode.Val_2;
                 // The crosshair is drawn on a clone. bmap1 keeps the chart without the cursor, so
                 // the old crosshair disappears on the next move.
+                Image oldbmap2 = bmap2;
                 bmap2 = (Bitmap)bmap1.Clone();
                 pictureBox1.Image = bmap2;
+                if (oldbmap2 != null && oldbmap2 != bmap1) oldbmap2.Dispose();
                 Graphics graph = Graphics.FromImage(picBox_Image());
                 graph.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
 
