@@ -168,9 +168,9 @@ namespace GarlaVo
             { 
                 try
                 {
-                    // This is read with the saved DeviceSelected before the combo below can change
-                    // it, so the channel list further down still comes from the originally saved
-                    // device.
+                    // This is read with the saved DeviceSelected and read again if the combo below
+                    // changes it, so the channel list further down comes from the device that is
+                    // shown.
                     DeviceInfor deviceInfor = MyGraphSystemInfor.MySystemParamater.DeviceInforList[graphChanelInfor.DeviceSelected];
 
                     DataGridViewCheckBoxCell chkbox = (DataGridViewCheckBoxCell)DataGridView1[0, chIndex];
@@ -219,6 +219,7 @@ namespace GarlaVo
                         // The saved device is not in the list, so the first offered device is
                         // taken and its Index is saved as the channel's device.
                         graphChanelInfor.DeviceSelected = deviceSelected.Index;
+                        deviceInfor = MyGraphSystemInfor.MySystemParamater.DeviceInforList[graphChanelInfor.DeviceSelected];
                     }
 
                     
@@ -233,8 +234,9 @@ namespace GarlaVo
                     if (comboGroup.Items.Count > 0)
                     {
                         List<string> chNameList = deviceInfor.ChanelNameList();
-                        string chName = deviceInfor.ChanelInforList[graphChanelInfor.ChanelSelected].ChanelName;
-                        if (comboGroup.Items.IndexOf(chName) >= 0)
+                        string chName = ((graphChanelInfor.ChanelSelected >= 0) && (graphChanelInfor.ChanelSelected < deviceInfor.ChanelInforList.Count))
+                            ? deviceInfor.ChanelInforList[graphChanelInfor.ChanelSelected].ChanelName : null;
+                        if ((chName != null) && (comboGroup.Items.IndexOf(chName) >= 0))
                         { 
                             comboGroup.Value = chName;
                         }
@@ -372,9 +374,9 @@ namespace GarlaVo
             if (DisableAutoMode)
             {
                 // chartModeInfor is the stored mode turned into a combo index. Each disabled mode
-                // that comes at or before the stored one moves the index down by one, because that
+                // that comes before the stored one moves the index down by one, because that
                 // mode's item is not added to the list.
-                if (chartModeInfor >= 0) chartModeInfor--;
+                if (chartModeInfor > 0) chartModeInfor--;
 
                 // The stored mode itself is moved off a disabled value: from 0 to 1 here, and from
                 // 1 to 2 in the next block, so a chain of disabled modes is passed over in order.
