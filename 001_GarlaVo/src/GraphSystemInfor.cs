@@ -167,15 +167,15 @@ namespace GarlaVo
                     //選択デバイスが接続数を超えていた場合
                     if (GraphChanelInforList[i].DeviceSelected >= DeviceConnect)
                     {
+                        ret = false;
                         if (Flgfix == true)
                         {
-                            // Removes only the first bad entry because of the break, so later bad
-                            // entries stay until the next call.
+                            // Removes every bad entry while more than one entry remains.
                             if (GraphChanelInforList.Count > 1)
                             {
                                 GraphChanelInforList.RemoveAt(i);
                                 i--;
-                                break;
+                                continue;
                             }
                             else
                             {
