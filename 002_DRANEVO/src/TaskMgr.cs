@@ -3347,8 +3347,8 @@ namespace DRANEVO
             // DC path.
             if (30 < this.OCK.UDS.Sensor)
             {
-                wTemp1 = this.DataRD[Common.GetDicKey(Convert.ToUInt16(87), Convert.ToInt32(0))];
-                wTemp2 = this.DataRD[Common.GetDicKey(Convert.ToUInt16(88), Convert.ToInt32(0))];
+                wTemp1 = Math.Max(this.DataRD[Common.GetDicKey(Convert.ToUInt16(87), Convert.ToInt32(0))], this.DataRD[Common.GetDicKey(Convert.ToUInt16(88), Convert.ToInt32(0))]);
+                wTemp2 = Math.Min(this.DataRD[Common.GetDicKey(Convert.ToUInt16(87), Convert.ToInt32(0))], this.DataRD[Common.GetDicKey(Convert.ToUInt16(88), Convert.ToInt32(0))]);
             }
             else
             {
@@ -3585,6 +3585,7 @@ namespace DRANEVO
                     // does not draw the page twice.
                     // The first page printed is copy 1.
                     _copyNumber = 1;
+                    doc.BeginPrint += (s2, ev) => { _copyNumber = 1; };
                     doc.PrintPage += new PrintPageEventHandler(doc_PrintPage);
                     using (PrintPreviewDialog printPreviewDialog = new PrintPreviewDialog())
                     {
