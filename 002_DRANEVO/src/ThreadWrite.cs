@@ -220,6 +220,7 @@ namespace DRANEVO
             catch (Exception ex)
             {
                 string Message = ex.Message;
+                _task.Download_WriteError = true;
                 MessageBox.Show(Message, System.Reflection.MethodBase.GetCurrentMethod().Name);
             }
 
