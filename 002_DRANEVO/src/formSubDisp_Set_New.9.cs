@@ -377,6 +377,8 @@ namespace DRANEVO
                     }
                 }
             }
+
+            ResumeLayout();
         }
 
         /// <summary>
