@@ -8,8 +8,8 @@ namespace DRANEVO
 {
     /// <summary>
     /// The reading twin of ThreadWrite: reads a list of items into DataRD on its own thread, shows
-    /// progress, and raises OnComplete at the end. A failed item sets UploadComunicationError and
-    /// ends the read.
+    /// progress, and raises OnComplete at the end. A failed item or an exception sets
+    /// UploadComunicationError and ends the read.
     /// </summary>
     class ThreadRead
     {
@@ -122,6 +122,7 @@ namespace DRANEVO
             }
             catch (Exception ex)
             {
+                _task.UploadComunicationError = true;
                 MessageBox.Show(ex.Message, System.Reflection.MethodBase.GetCurrentMethod().Name);
             }
 
