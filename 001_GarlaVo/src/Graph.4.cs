@@ -382,6 +382,7 @@ namespace GarlaVo
             this.comboBoxSamplingTime.SelectionLength = 0;
             this.comboBoxXaxisGrids.SelectionLength = 0;
             this.comboBoxYaxisGrids.SelectionLength = 0;
+            this.ResumeLayout();
         }
         private void Graph_Resize(object sender, EventArgs e)
         {

@@ -2107,7 +2107,7 @@ namespace DRANEVO
                 }
                 #endregion
             }
-
+            this.ResumeLayout();
         }
 
         /// <summary>
