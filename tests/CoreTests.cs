@@ -72,4 +72,19 @@ public class CoreTests
         Assert.Equal(Color.White, label.BackColor);
         label.Blink(false);
     }
+
+    // A DC input whose scale high is stored below its scale low still gets an upright event range.
+    [Fact]
+    public void EventRangeOfAReverseScaledDcInputStaysUpright()
+    {
+        var task = Task();
+        task.CreateDictionary();
+        task.DataRD[Common.GetDicKey(86, 0)] = 31;   // input type: DC
+        task.DataRD[Common.GetDicKey(87, 0)] = -100; // scale high
+        task.DataRD[Common.GetDicKey(88, 0)] = 100;  // scale low
+        task.DataRD[Common.GetDicKey(90, 0)] = 1;    // EV1 type: deviation high
+        task.ParaCheck();
+        RANGE range = task.MakeRange(0, 33, 0, 0);   // EV1 value
+        Assert.Equal(new[] { 200f, -200f }, new[] { range.Upper, range.Lower });
+    }
 }

@@ -163,4 +163,16 @@ public class GarlaVoTests
         g.SetDecimalPoint(0, 0, 0, true);
         Assert.Equal(new[] { 20.0, 100.0 }, new[] { gc.LowAxis, gc.HighAxis });
     }
+
+    [Fact]
+    public void VerifyParameterDropsEveryChannelPastTheConnectedDevices()
+    {
+        var p = new GraphSystemInfor().MySystemParamater;
+        p.AddDevice("Dev1", new List<ChanelInfor> { new ChanelInfor("PV", "C") });
+        p.DeviceConnect = 1;
+        foreach (int device in new[] { 0, 1, 1 })
+            p.AddGraphChanel(new GraphChanelInfor { DeviceSelected = device });
+        Assert.False(p.VerifyParameter(true));
+        Assert.Equal(new[] { 0 }, p.GraphChanelInforList.ConvertAll(c => c.DeviceSelected));
+    }
 }
