@@ -7,7 +7,7 @@ using DRANEVO;
 using Xunit;
 
 // Settings file, pattern copy and report, each run from the settings screen's menu as the user does.
-public class DialogTests2
+public class SettingsDataTests
 {
     static formSubDisp_Set_New Screen(TaskMgr task)
     {
