@@ -15,7 +15,7 @@ public class CommTests
     {
         string root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../.."));
         string link = "/dev/ttyS" + Process.GetCurrentProcess().Id;
-        standIn = Process.Start(new ProcessStartInfo("python3", $"{root}/stubs/controller.py {root}/002_DRANEVO/DadrPCB1.dat {link}")
+        standIn = Process.Start(new ProcessStartInfo("python3", $"{root}/stubs/controller.py {root}/DRANEVO/DadrPCB1.dat {link}")
             { UseShellExecute = false, RedirectStandardOutput = true });
         standIn.StandardOutput.ReadLine(); // written once the link is in place
 
