@@ -21,9 +21,9 @@ namespace GarlaVo
                 GraphChanelInfor graphChanelInfor = MyGraphSystemInfor.MySystemParamater.GraphChanelInforList[e.RowIndex];
                 switch(e.ColumnIndex)
                 {
-                    case (int)DGV_INDEX.COLOR:
+                    case DGV_INDEX.COLOR:
                         break;
-                    case (int)DGV_INDEX.DEVICE_LIST:
+                    case DGV_INDEX.DEVICE_LIST:
                         // change device 
                         DataGridViewComboBoxCell c = (DataGridViewComboBoxCell)dgv[e.ColumnIndex, e.RowIndex];
                         try
@@ -41,7 +41,7 @@ namespace GarlaVo
                         }
                         
                         // Channels in graphchannel
-                        DataGridViewComboBoxCell channelNameCell = (DataGridViewComboBoxCell)dgv[(int)DGV_INDEX.CHANEL_LIST, e.RowIndex];
+                        DataGridViewComboBoxCell channelNameCell = (DataGridViewComboBoxCell)dgv[DGV_INDEX.CHANEL_LIST, e.RowIndex];
                         // The channel index is kept before the list is rebuilt. Clearing Value
                         // first stops the old item from failing validation against the new item
                         // list.
@@ -84,7 +84,7 @@ namespace GarlaVo
                         flgGraphDataChanged = true;
                         flgXMLFileSave = true;
                         break;
-                    case (int)DGV_INDEX.CHANEL_LIST:
+                    case DGV_INDEX.CHANEL_LIST:
                         DataGridViewComboBoxCell channelNameCell0_1 = (DataGridViewComboBoxCell)dgv[e.ColumnIndex, e.RowIndex];
                         try
                         {
@@ -98,7 +98,7 @@ namespace GarlaVo
                                 graphChanelInfor.ChanelSelected = indexSelected;
                                 if (DisplayChannelTextbox)
                                 {
-                                    dgv[(int)DGV_INDEX.CHANEL_TEXTBOX, e.RowIndex].Value = this.DataGridView1[(int)DGV_INDEX.CHANEL_LIST, e.RowIndex].Value;
+                                    dgv[DGV_INDEX.CHANEL_TEXTBOX, e.RowIndex].Value = this.DataGridView1[DGV_INDEX.CHANEL_LIST, e.RowIndex].Value;
                                 }
                             }
                         }
@@ -107,7 +107,7 @@ namespace GarlaVo
                             graphChanelInfor.ChanelSelected = 0;
                             if (DisplayChannelTextbox)
                             {
-                                dgv[(int)DGV_INDEX.CHANEL_TEXTBOX, e.RowIndex].Value = this.DataGridView1[(int)DGV_INDEX.CHANEL_LIST, e.RowIndex].Value;
+                                dgv[DGV_INDEX.CHANEL_TEXTBOX, e.RowIndex].Value = this.DataGridView1[DGV_INDEX.CHANEL_LIST, e.RowIndex].Value;
                             }
                         }
 
@@ -124,14 +124,14 @@ namespace GarlaVo
                             flgXMLFileSave = true;
                         }
                         break;
-                    case (int)DGV_INDEX.LOW_LIMIT:
+                    case DGV_INDEX.LOW_LIMIT:
                         if (dgv[e.ColumnIndex, e.RowIndex].Value != null)
                         {
                             ChanelInfor chanelInfor = MyGraphSystemInfor.MySystemParamater.DeviceInforList[graphChanelInfor.DeviceSelected].
                                 ChanelInforList[graphChanelInfor.ChanelSelected];
-                            if (IsNumeric(dgv[(int)DGV_INDEX.LOW_LIMIT, e.RowIndex].Value.ToString()))
+                            if (IsNumeric(dgv[DGV_INDEX.LOW_LIMIT, e.RowIndex].Value.ToString()))
                             {
-                                double CheckNewValue = Convert.ToDouble(dgv[(int)DGV_INDEX.LOW_LIMIT, e.RowIndex].Value);
+                                double CheckNewValue = Convert.ToDouble(dgv[DGV_INDEX.LOW_LIMIT, e.RowIndex].Value);
                                 double CheckMaxValue = graphChanelInfor.HighAxis;
                                 double CheckMinValue;
                                 switch (GraphLimitMode)
@@ -162,21 +162,21 @@ namespace GarlaVo
                             {
                                 // Text that is not a number is replaced by the current low axis
                                 // value.
-                                dgv[(int)DGV_INDEX.LOW_LIMIT, e.RowIndex].Value = chanelInfor.MakeText(graphChanelInfor.LowAxis);
+                                dgv[DGV_INDEX.LOW_LIMIT, e.RowIndex].Value = chanelInfor.MakeText(graphChanelInfor.LowAxis);
                             }
                         }
                         
                         break;
-                    case (int)DGV_INDEX.HIGH_LIMIT:
+                    case DGV_INDEX.HIGH_LIMIT:
                         if (dgv[e.ColumnIndex, e.RowIndex].Value == null)
                         {
                             return;
                         }
                         ChanelInfor chanelInfor1 = MyGraphSystemInfor.MySystemParamater.DeviceInforList[graphChanelInfor.DeviceSelected].
                                 ChanelInforList[graphChanelInfor.ChanelSelected];
-                        if (IsNumeric(dgv[(int)DGV_INDEX.HIGH_LIMIT, e.RowIndex].Value.ToString()))
+                        if (IsNumeric(dgv[DGV_INDEX.HIGH_LIMIT, e.RowIndex].Value.ToString()))
                         {
-                            double CheckNewValue = Convert.ToDouble(dgv[(int)DGV_INDEX.HIGH_LIMIT, e.RowIndex].Value);
+                            double CheckNewValue = Convert.ToDouble(dgv[DGV_INDEX.HIGH_LIMIT, e.RowIndex].Value);
                             double CheckMinValue = graphChanelInfor.LowAxis;
                             double CheckMaxValue;
                             switch (GraphLimitMode)
@@ -203,11 +203,11 @@ namespace GarlaVo
                         }
                         else
                         {
-                            dgv[(int)DGV_INDEX.HIGH_LIMIT, e.RowIndex].Value = chanelInfor1.MakeText(graphChanelInfor.HighAxis);
+                            dgv[DGV_INDEX.HIGH_LIMIT, e.RowIndex].Value = chanelInfor1.MakeText(graphChanelInfor.HighAxis);
                         }
                         
                         break;
-                    case (int)DGV_INDEX.DISPLAY:
+                    case DGV_INDEX.DISPLAY:
                         // The cast assumes the checkbox value is a non-null bool.
                         MyGraphSystemInfor.MySystemParamater.GraphChanelInforList[e.RowIndex].DisplayEnable = (bool)dgv[e.ColumnIndex, e.RowIndex].Value;
                         flgGraphDataChanged = true;
@@ -230,7 +230,7 @@ namespace GarlaVo
             {
                 // Combo cells commit straight away, so that CellValueChanged fires on each pick
                 // rather than when the cell is left.
-                if (dgv.CurrentCell.ColumnIndex == (int)DGV_INDEX.DEVICE_LIST || dgv.CurrentCell.ColumnIndex == (int)DGV_INDEX.CHANEL_LIST)
+                if (dgv.CurrentCell.ColumnIndex == DGV_INDEX.DEVICE_LIST || dgv.CurrentCell.ColumnIndex == DGV_INDEX.CHANEL_LIST)
                 {
                     dgv.CommitEdit(DataGridViewDataErrorContexts.Commit);
                 }
@@ -242,7 +242,7 @@ namespace GarlaVo
             
             DataGridView dgv = (DataGridView)sender;
             if (e.RowIndex >= 0 && e.RowIndex < MyGraphSystemInfor.MySystemParamater.GraphChanelInforList.Count
-                && e.ColumnIndex == (int)DGV_INDEX.COLOR)
+                && e.ColumnIndex == DGV_INDEX.COLOR)
             {
                 GraphChanelInfor graphChanelInfor = MyGraphSystemInfor.MySystemParamater.GraphChanelInforList[e.RowIndex];
 
@@ -552,13 +552,13 @@ namespace GarlaVo
             }
             lblcurziku.Visible = false;
             // The navigate column shows only while cursors are on, unless that column is disabled.
-            if(!DgvColomnsDisable[(int)DGV_INDEX.CURSORS])
+            if(!DgvColomnsDisable[DGV_INDEX.CURSORS])
             {
-                DataGridView1.Columns[(int)DGV_INDEX.CURSORS].Visible = chartInfor.CursorsVisible;
+                DataGridView1.Columns[DGV_INDEX.CURSORS].Visible = chartInfor.CursorsVisible;
             }
             else
             {
-                DataGridView1.Columns[(int)DGV_INDEX.CURSORS].Visible = false;
+                DataGridView1.Columns[DGV_INDEX.CURSORS].Visible = false;
             }
             
             ResizeGgvColumns();
@@ -567,7 +567,7 @@ namespace GarlaVo
                 // Turning cursors off clears the readouts left in the navigate column.
                 for (int i = 0; i < DataGridView1.Rows.Count; i++)
                 {
-                    DataGridViewTextBoxCell c = (DataGridViewTextBoxCell)DataGridView1[(int)DGV_INDEX.CURSORS, i];
+                    DataGridViewTextBoxCell c = (DataGridViewTextBoxCell)DataGridView1[DGV_INDEX.CURSORS, i];
                     c.Value = "";
                 }
             }
@@ -613,8 +613,8 @@ namespace GarlaVo
             // matches AutoModeAsPeriod.
             autoEndTime = autoStartTime + MyGraphSystemInfor.MySystemParamater.MyChartInfor.AutoModeAsPeriod;
 
-            MyGraphSystemInfor.MySystemParamater.MyChartInfor.StartTimes[(int)ChartInfor.CHART_MODE.AUTO_MODE] = autoStartTime;
-            MyGraphSystemInfor.MySystemParamater.MyChartInfor.EndTimes[(int)ChartInfor.CHART_MODE.AUTO_MODE] = autoEndTime;
+            MyGraphSystemInfor.MySystemParamater.MyChartInfor.StartTimes[ChartInfor.CHART_MODE.AUTO_MODE] = autoStartTime;
+            MyGraphSystemInfor.MySystemParamater.MyChartInfor.EndTimes[ChartInfor.CHART_MODE.AUTO_MODE] = autoEndTime;
 
             flgXMLFileSave = true;
             flgAutoModeTimeReset = true;
@@ -685,7 +685,7 @@ namespace GarlaVo
             if (flgIniChart)
             {
                 DateTimePicker dtp = (DateTimePicker)sender;
-                MyGraphSystemInfor.MySystemParamater.MyChartInfor.StartTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] = dtp.Value.Ticks;
+                MyGraphSystemInfor.MySystemParamater.MyChartInfor.StartTimes[ChartInfor.CHART_MODE.HOURS_MODE] = dtp.Value.Ticks;
                 ResetXgrids();
                 flgChartTimeSettingChanged = true;
                 // The files are reloaded only when the span in days differs from the loaded one
@@ -704,7 +704,7 @@ namespace GarlaVo
             if (flgIniChart)
             {
                 DateTimePicker dtp = (DateTimePicker)sender;
-                MyGraphSystemInfor.MySystemParamater.MyChartInfor.EndTimes[(int)ChartInfor.CHART_MODE.HOURS_MODE] = dtp.Value.Ticks;
+                MyGraphSystemInfor.MySystemParamater.MyChartInfor.EndTimes[ChartInfor.CHART_MODE.HOURS_MODE] = dtp.Value.Ticks;
                 ResetXgrids();
                 flgChartTimeSettingChanged = true;
                 if (Nichikan != MyGraphSystemInfor.MySystemParamater.MyChartInfor.GetChartTimeAsDays())
@@ -718,7 +718,7 @@ namespace GarlaVo
         {
             ChartInfor chartInfor = MyGraphSystemInfor.MySystemParamater.MyChartInfor;
             DateTimePicker dtp = (DateTimePicker)sender;
-            chartInfor.StartTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] = dtp.Value.Ticks;
+            chartInfor.StartTimes[ChartInfor.CHART_MODE.DAY_MODE] = dtp.Value.Ticks;
 
             // The end picker cannot go below the start. Setting MinDate may itself change the end
             // value and raise its ValueChanged.
@@ -728,7 +728,7 @@ namespace GarlaVo
             if(DateTime.Compare(DateTimePickerDayModeEnd.Value, DateTimePickerDayModeStart.Value.AddDays(30)) > 0)
             {
                 DateTimePickerDayModeEnd.Value = DateTimePickerDayModeStart.Value.AddDays(30);
-                chartInfor.EndTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeEnd.Value.Ticks;
+                chartInfor.EndTimes[ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeEnd.Value.Ticks;
             }
 
             ResetXgrids();
@@ -775,7 +775,7 @@ namespace GarlaVo
         {
             ChartInfor chartInfor = MyGraphSystemInfor.MySystemParamater.MyChartInfor;
             DateTimePicker dtp = (DateTimePicker)sender;
-            chartInfor.EndTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] = dtp.Value.Ticks;
+            chartInfor.EndTimes[ChartInfor.CHART_MODE.DAY_MODE] = dtp.Value.Ticks;
 
             // This mirrors the start handler. Start may not go past the end or more than 30 days
             // before it.
@@ -783,7 +783,7 @@ namespace GarlaVo
             if (DateTime.Compare(DateTimePickerDayModeStart.Value, DateTimePickerDayModeEnd.Value.AddDays(-30)) < 0)
             {
                 DateTimePickerDayModeStart.Value = DateTimePickerDayModeEnd.Value.AddDays(-30);
-                chartInfor.StartTimes[(int)ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeStart.Value.Ticks;
+                chartInfor.StartTimes[ChartInfor.CHART_MODE.DAY_MODE] = DateTimePickerDayModeStart.Value.Ticks;
             }
             ResetXgrids();
             flgChartTimeSettingChanged = true;
@@ -885,16 +885,16 @@ namespace GarlaVo
                 int intCombo = cb.SelectedIndex;
                 // The combo hides disabled modes, so its index is shifted up to the enum value.
                 // Each disabled mode that sits at or below the picked entry adds one to the index.
-                if(DisableAutoMode && intCombo >= (int)ChartInfor.CHART_MODE.AUTO_MODE)
+                if(DisableAutoMode && intCombo >= ChartInfor.CHART_MODE.AUTO_MODE)
                 {
                     intCombo++;
                 }
-                if (DisableHoursMode && intCombo >= (int)ChartInfor.CHART_MODE.HOURS_MODE)
+                if (DisableHoursMode && intCombo >= ChartInfor.CHART_MODE.HOURS_MODE)
                 {
                     intCombo++;
                 }
                 chartInfor.ChartMode = intCombo;
-                if (chartInfor.ChartMode == (int)ChartInfor.CHART_MODE.HOURS_MODE)
+                if (chartInfor.ChartMode == ChartInfor.CHART_MODE.HOURS_MODE)
                 {
                     groupBoxChartTimeSettingsHours.Visible = true;
                     groupBoxChartTimeSettingsDay.Visible = false;
@@ -902,7 +902,7 @@ namespace GarlaVo
                     labelChartTime.Visible = false;
                     labelChartTimeUnit.Visible = false;
                 }
-                else if (chartInfor.ChartMode == (int)ChartInfor.CHART_MODE.DAY_MODE)
+                else if (chartInfor.ChartMode == ChartInfor.CHART_MODE.DAY_MODE)
                 {
                     groupBoxChartTimeSettingsHours.Visible = false;
                     groupBoxChartTimeSettingsDay.Visible = true;

@@ -310,10 +310,10 @@ namespace GarlaVo {
 							// doubleAdd starts as the whole chart span in ticks and becomes the
 							// tick step per X grid after the division below.
 							doubleAdd = lngEnd - lngStart;
-							if (chartInfor.ChartMode == (int)ChartInfor.CHART_MODE.DAY_MODE) {
+							if (chartInfor.ChartMode == ChartInfor.CHART_MODE.DAY_MODE) {
 								labelXAxisUnit.Text = GarlaVo.Properties.Resources.uiTxtLabelDay;
 								labelHoursModeOfDay.Text = "";
-							} else if (chartInfor.ChartMode == (int)ChartInfor.CHART_MODE.HOURS_MODE) {
+							} else if (chartInfor.ChartMode == ChartInfor.CHART_MODE.HOURS_MODE) {
 								labelXAxisUnit.Text = GarlaVo.Properties.Resources.uiTxtLabelHours;
 								labelHoursModeOfDay.Text = "";
 							} else {
@@ -361,7 +361,7 @@ namespace GarlaVo {
 									tm = new DateTime(lngStart + ((long)(r * doubleAdd)));
 
 								}
-								if (chartInfor.ChartMode == (int)ChartInfor.CHART_MODE.DAY_MODE) { //週間
+								if (chartInfor.ChartMode == ChartInfor.CHART_MODE.DAY_MODE) { //週間
 									// 864000000000 ticks is one day, since a tick is 100 ns. When
 									// there is exactly one grid per day, only the day number is
 									// shown.
@@ -380,7 +380,7 @@ namespace GarlaVo {
 										xAxis.Text = xAxis.Text + "\n" + tm.Day.ToString();
 										labelXAxisUnit.Text = GarlaVo.Properties.Resources.uiTxtLabelXLabelFormat + "\n" + GarlaVo.Properties.Resources.uiTxtLabelDay;
 									}
-								} else if (chartInfor.ChartMode == (int)ChartInfor.CHART_MODE.HOURS_MODE) { //２４ｈ
+								} else if (chartInfor.ChartMode == ChartInfor.CHART_MODE.HOURS_MODE) { //２４ｈ
 									xAxis.Text = this.MakeShortTimeAsString(tm);
 									if (meiliStr.Length < xAxis.Text.Length) { meiliStr = xAxis.Text; }
 									labelXAxisUnit.Text = GarlaVo.Properties.Resources.uiTxtLabelXLabelFormat;
