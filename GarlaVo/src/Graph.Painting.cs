@@ -663,7 +663,7 @@ namespace GarlaVo {
                                 // Top of the picture is HighAxis and bottom is LowAxis. With high
                                 // 100, low 0 and the cursor at 25 % of the height, the value shown
                                 // is 75.
-                                DataGridView1[11, i].Value = chaneinfor.MakeText(graphchanelinfor.HighAxis - temp_Y * (graphchanelinfor.HighAxis - graphchanelinfor.LowAxis));
+                                DataGridView1[DGV_INDEX.CURSORS, i].Value = chaneinfor.MakeText(graphchanelinfor.HighAxis - temp_Y * (graphchanelinfor.HighAxis - graphchanelinfor.LowAxis));
                             }
                         }
                     }
@@ -672,8 +672,8 @@ namespace GarlaVo {
                     if (chartinfor.GraphChanelSelectedIndex >= 0 && chartinfor.GraphChanelSelectedIndex < DataGridView1.RowCount &&
                         MyGraphSystemInfor.MySystemParamater.GraphChanelInforList[chartinfor.GraphChanelSelectedIndex].DisplayEnable)
                     {
-                        st = DataGridView1[11, chartinfor.GraphChanelSelectedIndex].Value.ToString();
-                        st = st + " " + DataGridView1[12, chartinfor.GraphChanelSelectedIndex].Value.ToString();
+                        st = DataGridView1[DGV_INDEX.CURSORS, chartinfor.GraphChanelSelectedIndex].Value.ToString();
+                        st = st + " " + DataGridView1[DGV_INDEX.UNIT, chartinfor.GraphChanelSelectedIndex].Value.ToString();
                         lblcurziku.Text = st + "\n" + lblcurziku.Text;
                     }
 

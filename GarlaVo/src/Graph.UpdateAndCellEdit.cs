@@ -61,7 +61,7 @@ namespace GarlaVo {
 					} else {
 						// Column 11 is cleared only for rows whose display is disabled. Columns 7
 						// to 10 still get written below, with whatever strings were set.
-						DataGridView1[11, r].Value = "";
+						DataGridView1[DGV_INDEX.CURSORS, r].Value = "";
 					}
 					// When ValueUpdateCycle is off, the buffered value is shown only while the
 					// system, device and channel are all online. Otherwise strVal stays empty.
@@ -75,13 +75,13 @@ namespace GarlaVo {
 					strLowAxis = chanel.MakeText(chanelInfor.LowAxis);     //下限表示
 					strHighAxis = chanel.MakeText(chanelInfor.HighAxis);      //上限表示
 
-					DataGridView1[7, r].Value = strVal;
-					DataGridView1[8, r].Value = strMinVal;
-					DataGridView1[9, r].Value = strMaxVal;
-					DataGridView1[10, r].Value = strVavVal;
-					DataGridView1[5, r].Value = strLowAxis;
-					DataGridView1[6, r].Value = strHighAxis;
-					DataGridView1[12, r].Value = strUnit;
+					DataGridView1[DGV_INDEX.VALUE, r].Value = strVal;
+					DataGridView1[DGV_INDEX.MIN_VALUE, r].Value = strMinVal;
+					DataGridView1[DGV_INDEX.MAX_VALUE, r].Value = strMaxVal;
+					DataGridView1[DGV_INDEX.AVERAGE_VALUE, r].Value = strVavVal;
+					DataGridView1[DGV_INDEX.LOW_LIMIT, r].Value = strLowAxis;
+					DataGridView1[DGV_INDEX.HIGH_LIMIT, r].Value = strHighAxis;
+					DataGridView1[DGV_INDEX.UNIT, r].Value = strUnit;
 
 
 				}

@@ -321,7 +321,7 @@ namespace GarlaVo
                     }
                     for (int r = 0; r < this.DataGridView1.RowCount; r++)
                     {
-                        DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)this.DataGridView1[2, r];
+                        DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)this.DataGridView1[DGV_INDEX.DEVICE_LIST, r];
                         // Only rows whose selected item sits at the renamed position are
                         // refreshed. Empty cells and shorter item lists are skipped.
                         if ((cell.Items != null) && (dispIndex < cell.Items.Count)
@@ -862,20 +862,20 @@ namespace GarlaVo
 
             // These read-only settings come after the column loop, so column 4 is read-only even
             // when DerectInput would allow editing.
-            this.DataGridView1.Columns[1].ReadOnly = true;
-            this.DataGridView1.Columns[7].ReadOnly = true;
-            this.DataGridView1.Columns[8].ReadOnly = true;
-            this.DataGridView1.Columns[9].ReadOnly = true;
-            this.DataGridView1.Columns[10].ReadOnly = true;
-            this.DataGridView1.Columns[11].ReadOnly = true;
-            this.DataGridView1.Columns[12].ReadOnly = true;
-            this.DataGridView1.Columns[4].ReadOnly = true;
+            this.DataGridView1.Columns[DGV_INDEX.COLOR].ReadOnly = true;
+            this.DataGridView1.Columns[DGV_INDEX.VALUE].ReadOnly = true;
+            this.DataGridView1.Columns[DGV_INDEX.MIN_VALUE].ReadOnly = true;
+            this.DataGridView1.Columns[DGV_INDEX.MAX_VALUE].ReadOnly = true;
+            this.DataGridView1.Columns[DGV_INDEX.AVERAGE_VALUE].ReadOnly = true;
+            this.DataGridView1.Columns[DGV_INDEX.CURSORS].ReadOnly = true;
+            this.DataGridView1.Columns[DGV_INDEX.UNIT].ReadOnly = true;
+            this.DataGridView1.Columns[DGV_INDEX.CHANEL_TEXTBOX].ReadOnly = true;
 
             // A saved selection outside the current rows is dropped to -1, so no cell is selected
             // by a stale index.
             if ((chartInfor.GraphChanelSelectedIndex >= 0) && (chartInfor.GraphChanelSelectedIndex < this.DataGridView1.Rows.Count))
             {
-                this.DataGridView1.CurrentCell = this.DataGridView1[0, chartInfor.GraphChanelSelectedIndex];
+                this.DataGridView1.CurrentCell = this.DataGridView1[DGV_INDEX.DISPLAY, chartInfor.GraphChanelSelectedIndex];
             }
             else
             {

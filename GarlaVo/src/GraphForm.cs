@@ -60,21 +60,21 @@ namespace GarlaVo
                             // Column 10 is made 1.35 times wider and columns 2 to 4 twice as wide
                             // after the even split, so in this mode the total can be wider than
                             // e_width. The horizontal scrollbar enabled at the end covers that.
-                            m_dbl1 = m_dbl1 * DataGridView1.Columns[10].Width;
-                            DataGridView1.Columns[10].Width = (int)m_dbl1;
+                            m_dbl1 = m_dbl1 * DataGridView1.Columns[DGV_INDEX.AVERAGE_VALUE].Width;
+                            DataGridView1.Columns[DGV_INDEX.AVERAGE_VALUE].Width = (int)m_dbl1;
                         }
 
                         if (DataGridView1.Columns.Count > 2)
                         {
-                            DataGridView1.Columns[2].Width = DataGridView1.Columns[2].Width * 2;
+                            DataGridView1.Columns[DGV_INDEX.DEVICE_LIST].Width = DataGridView1.Columns[DGV_INDEX.DEVICE_LIST].Width * 2;
                         }
                         if (DataGridView1.Columns.Count > 3)
                         {
-                            DataGridView1.Columns[3].Width = DataGridView1.Columns[3].Width * 2;
+                            DataGridView1.Columns[DGV_INDEX.CHANEL_LIST].Width = DataGridView1.Columns[DGV_INDEX.CHANEL_LIST].Width * 2;
                         }
                         if (DataGridView1.Columns.Count > 4)
                         {
-                            DataGridView1.Columns[4].Width = DataGridView1.Columns[4].Width * 2;
+                            DataGridView1.Columns[DGV_INDEX.CHANEL_TEXTBOX].Width = DataGridView1.Columns[DGV_INDEX.CHANEL_TEXTBOX].Width * 2;
                         }
 
                         break;
@@ -173,16 +173,16 @@ namespace GarlaVo
                     // shown.
                     DeviceInfor deviceInfor = MyGraphSystemInfor.MySystemParamater.DeviceInforList[graphChanelInfor.DeviceSelected];
 
-                    DataGridViewCheckBoxCell chkbox = (DataGridViewCheckBoxCell)DataGridView1[0, chIndex];
+                    DataGridViewCheckBoxCell chkbox = (DataGridViewCheckBoxCell)DataGridView1[DGV_INDEX.DISPLAY, chIndex];
                     chkbox.Value = graphChanelInfor.DisplayEnable;
 
-                    DataGridViewTextBoxCell txtbox = (DataGridViewTextBoxCell)DataGridView1[1, chIndex];
+                    DataGridViewTextBoxCell txtbox = (DataGridViewTextBoxCell)DataGridView1[DGV_INDEX.COLOR, chIndex];
                     txtbox.Style.BackColor = graphChanelInfor.GetRBGColor();
                     // The selection color is the same as the back color so the swatch keeps the
                     // channel color when the row is selected.
                     txtbox.Style.SelectionBackColor = txtbox.Style.BackColor;
 
-                    DataGridViewComboBoxCell comboDevice = (DataGridViewComboBoxCell)DataGridView1[2, chIndex];
+                    DataGridViewComboBoxCell comboDevice = (DataGridViewComboBoxCell)DataGridView1[DGV_INDEX.DEVICE_LIST, chIndex];
                     // Value is cleared before Items so the cell never holds a value that is not in
                     // its list.
                     comboDevice.Value = null;
@@ -223,7 +223,7 @@ namespace GarlaVo
                     }
 
                     
-                    DataGridViewComboBoxCell comboGroup = (DataGridViewComboBoxCell)DataGridView1[3, chIndex];
+                    DataGridViewComboBoxCell comboGroup = (DataGridViewComboBoxCell)DataGridView1[DGV_INDEX.CHANEL_LIST, chIndex];
                     comboGroup.Value = null;
                     comboGroup.Items.Clear();
                     foreach(string chName in deviceInfor.ChanelNameDispList())
@@ -253,7 +253,7 @@ namespace GarlaVo
 
                     if (DisplayChannelTextbox)
                     {
-                        DataGridView1[4, chIndex].Value = DataGridView1[3, chIndex].Value;
+                        DataGridView1[DGV_INDEX.CHANEL_TEXTBOX, chIndex].Value = DataGridView1[DGV_INDEX.CHANEL_LIST, chIndex].Value;
                     }
 
                     // Axis, statistics and unit cells are only filled for a valid channel index;
@@ -262,13 +262,13 @@ namespace GarlaVo
                         && (graphChanelInfor.ChanelSelected < deviceInfor.ChanelInforList.Count))
                     {
                         ChanelInfor chanelInfor = deviceInfor.ChanelInforList[graphChanelInfor.ChanelSelected];
-                        DataGridView1[5, chIndex].Value = chanelInfor.MakeText(graphChanelInfor.LowAxis);
-                        DataGridView1[6, chIndex].Value = chanelInfor.MakeText(graphChanelInfor.HighAxis);
-                        DataGridView1[7, chIndex].Value = "";
-                        DataGridView1[8, chIndex].Value = "";
-                        DataGridView1[9, chIndex].Value = "";
-                        DataGridView1[10, chIndex].Value = "";
-                        DataGridView1[12, chIndex].Value = chanelInfor.Unit;
+                        DataGridView1[DGV_INDEX.LOW_LIMIT, chIndex].Value = chanelInfor.MakeText(graphChanelInfor.LowAxis);
+                        DataGridView1[DGV_INDEX.HIGH_LIMIT, chIndex].Value = chanelInfor.MakeText(graphChanelInfor.HighAxis);
+                        DataGridView1[DGV_INDEX.VALUE, chIndex].Value = "";
+                        DataGridView1[DGV_INDEX.MIN_VALUE, chIndex].Value = "";
+                        DataGridView1[DGV_INDEX.MAX_VALUE, chIndex].Value = "";
+                        DataGridView1[DGV_INDEX.AVERAGE_VALUE, chIndex].Value = "";
+                        DataGridView1[DGV_INDEX.UNIT, chIndex].Value = chanelInfor.Unit;
                     }
 
                 }
