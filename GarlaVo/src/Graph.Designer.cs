@@ -393,7 +393,7 @@ namespace GarlaVo
             this.cbxAutoModeOfHours.Size = new System.Drawing.Size(80, 20);
             this.cbxAutoModeOfHours.TabIndex = 117;
             this.cbxAutoModeOfHours.Visible = false;
-            this.cbxAutoModeOfHours.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.cbxAutoModeOfHours.SelectedIndexChanged += new System.EventHandler(this.cbxAutoModeOfHours_SelectedIndexChanged);
             // 
             // labelChartTimeUnit
             // 

@@ -714,7 +714,7 @@ namespace GarlaVo
                 flgXMLFileSave = true;
             }
         }
-        private void DateTimePickerDayModeStart_ValueChanged2(object sender)
+        private void ApplyDayModeStart(object sender)
         {
             ChartInfor chartInfor = MyGraphSystemInfor.MySystemParamater.MyChartInfor;
             DateTimePicker dtp = (DateTimePicker)sender;
@@ -746,7 +746,7 @@ namespace GarlaVo
                 // applied twice while the calendar is open.
                 if (initag != "")
                 {
-                    DateTimePickerDayModeStart_ValueChanged2(sender);
+                    ApplyDayModeStart(sender);
                 }
             }
         }
@@ -758,7 +758,7 @@ namespace GarlaVo
                 string initag = (string)DateTimePickerDayModeEnd.Tag;
                 if (initag != "")
                 {
-                    DateTimePickerDayModeEnd_ValueChanged2(sender);
+                    ApplyDayModeEnd(sender);
                 }
             }
         }
@@ -768,10 +768,10 @@ namespace GarlaVo
         /// </summary>
         private void DateTimePickerDayModeStart_CloseUp(object sender, System.EventArgs e)
         {
-            DateTimePickerDayModeStart_ValueChanged2(sender);
+            ApplyDayModeStart(sender);
         }
 
-        private void DateTimePickerDayModeEnd_ValueChanged2(object sender)
+        private void ApplyDayModeEnd(object sender)
         {
             ChartInfor chartInfor = MyGraphSystemInfor.MySystemParamater.MyChartInfor;
             DateTimePicker dtp = (DateTimePicker)sender;
@@ -793,7 +793,7 @@ namespace GarlaVo
 
         private void DateTimePickerDayModeEnd_CloseUp(object sender, System.EventArgs e)
         {
-            DateTimePickerDayModeEnd_ValueChanged2(sender);
+            ApplyDayModeEnd(sender);
         }
         private void DateTimePickerDayModeStart_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
@@ -829,7 +829,7 @@ namespace GarlaVo
             }
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, System.EventArgs e)
+        private void cbxAutoModeOfHours_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             if (flgIniChart)
             {
