@@ -431,12 +431,12 @@ namespace DRANEVO
     /// The button's position in lstDisplay1Buttons picks the group box; the order is alarm, input,
     /// output, transmission, other. A button not in the list gives -1 and would fail when indexing.
     /// </summary>
-    private void Button1_Click(object sender, EventArgs e)
+    private void lstDisplay1Buttons_Click(object sender, EventArgs e)
     {
-        Button button1 = sender as Button;
-        if (button1 == null)
+        Button button = sender as Button;
+        if (button == null)
             return;
-        int num = this.lstDisplay1Buttons.IndexOf(button1);
+        int num = this.lstDisplay1Buttons.IndexOf(button);
         this.DisplayFlag1 = num;
         // All buttons are cleared before the chosen one is highlighted, so only one shows as
         // selected.
@@ -476,28 +476,28 @@ namespace DRANEVO
         }
     }
 
-    private void Button1_MouseMove(object sender, MouseEventArgs e)
+    private void lstDisplay1Buttons_MouseMove(object sender, MouseEventArgs e)
     {
-        Button button1 = sender as Button;
-        if (button1 != null)
+        Button button = sender as Button;
+        if (button != null)
         {
-            int num = this.lstDisplay1Buttons.IndexOf(button1);
-            Font font = new Font(button1.Font.Name, button1.Font.Size, FontStyle.Bold);
-            button1.Font = font;
+            int num = this.lstDisplay1Buttons.IndexOf(button);
+            Font font = new Font(button.Font.Name, button.Font.Size, FontStyle.Bold);
+            button.Font = font;
             // The hover and leave image lists are indexed in the same order as lstDisplay1Buttons.
-            button1.Image = this.lstDisplay1MoveImage[num];
+            button.Image = this.lstDisplay1MoveImage[num];
         }
     }
 
-    private void Button1_MouseLeave(object sender, EventArgs e)
+    private void lstDisplay1Buttons_MouseLeave(object sender, EventArgs e)
     {
-        Button button1 = sender as Button;
-        if (button1 != null)
+        Button button = sender as Button;
+        if (button != null)
         {
-            int num = this.lstDisplay1Buttons.IndexOf(button1);
-            Font font = new Font(button1.Font.Name, button1.Font.Size, FontStyle.Regular);
-            button1.Font = font;
-            button1.Image = this.lstDisplay1LeaveImage[num];
+            int num = this.lstDisplay1Buttons.IndexOf(button);
+            Font font = new Font(button.Font.Name, button.Font.Size, FontStyle.Regular);
+            button.Font = font;
+            button.Image = this.lstDisplay1LeaveImage[num];
         }
     }
 
@@ -505,12 +505,12 @@ namespace DRANEVO
     /// Only index 0 has a group, so any other button in lstDisplay2Buttons hides the PID block
     /// group.
     /// </summary>
-    private void Button2_Click(object sender, EventArgs e)
+    private void lstDisplay2Buttons_Click(object sender, EventArgs e)
     {
-        Button button1 = sender as Button;
-        if (button1 == null)
+        Button button = sender as Button;
+        if (button == null)
             return;
-        int num = this.lstDisplay2Buttons.IndexOf(button1);
+        int num = this.lstDisplay2Buttons.IndexOf(button);
         this.DisplayFlag2 = num;
         for (int index1 = 0; index1 < this.lstDisplay2Buttons.Count; ++index1)
             this.lstDisplay2Buttons[index1].BackColor = Color.Transparent;
@@ -527,28 +527,28 @@ namespace DRANEVO
         }
     }
 
-    private void Button2_MouseMove(object sender, MouseEventArgs e)
+    private void lstDisplay2Buttons_MouseMove(object sender, MouseEventArgs e)
     {
-        Button button1 = sender as Button;
-        if (button1 != null)
+        Button button = sender as Button;
+        if (button != null)
         {
-            int num = this.lstDisplay2Buttons.IndexOf(button1);
-            Font font = new Font(button1.Font.Name, button1.Font.Size, FontStyle.Bold);
-            button1.Font = font;
+            int num = this.lstDisplay2Buttons.IndexOf(button);
+            Font font = new Font(button.Font.Name, button.Font.Size, FontStyle.Bold);
+            button.Font = font;
             // The image lists are indexed in the same order as lstDisplay2Buttons.
-            button1.Image = this.lstDisplay2MoveImage[num];
+            button.Image = this.lstDisplay2MoveImage[num];
         }
     }
 
-    private void Button2_MouseLeave(object sender, EventArgs e)
+    private void lstDisplay2Buttons_MouseLeave(object sender, EventArgs e)
     {
-        Button button1 = sender as Button;
-        if (button1 != null)
+        Button button = sender as Button;
+        if (button != null)
         {
-            int num = this.lstDisplay2Buttons.IndexOf(button1);
-            Font font = new Font(button1.Font.Name, button1.Font.Size, FontStyle.Regular);
-            button1.Font = font;
-            button1.Image = this.lstDisplay2LeaveImage[num];
+            int num = this.lstDisplay2Buttons.IndexOf(button);
+            Font font = new Font(button.Font.Name, button.Font.Size, FontStyle.Regular);
+            button.Font = font;
+            button.Image = this.lstDisplay2LeaveImage[num];
         }
     }
 

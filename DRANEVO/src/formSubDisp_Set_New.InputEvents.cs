@@ -499,9 +499,9 @@ namespace DRANEVO
 
             foreach (Button Buttons in lstDisplay1Buttons.ToList())
             {
-                Buttons.Click += new EventHandler(Button1_Click);
-                Buttons.MouseMove += new MouseEventHandler(Button1_MouseMove);
-                Buttons.MouseLeave += new EventHandler(Button1_MouseLeave);
+                Buttons.Click += new EventHandler(lstDisplay1Buttons_Click);
+                Buttons.MouseMove += new MouseEventHandler(lstDisplay1Buttons_MouseMove);
+                Buttons.MouseLeave += new EventHandler(lstDisplay1Buttons_MouseLeave);
                 Buttons.TextImageRelation = TextImageRelation.ImageBeforeText;
             }
 
@@ -512,9 +512,9 @@ namespace DRANEVO
 
             foreach (Button Buttons in lstDisplay2Buttons.ToList())
             {
-                Buttons.Click += new EventHandler(Button2_Click);
-                Buttons.MouseMove += new MouseEventHandler(Button2_MouseMove);
-                Buttons.MouseLeave += new EventHandler(Button2_MouseLeave);
+                Buttons.Click += new EventHandler(lstDisplay2Buttons_Click);
+                Buttons.MouseMove += new MouseEventHandler(lstDisplay2Buttons_MouseMove);
+                Buttons.MouseLeave += new EventHandler(lstDisplay2Buttons_MouseLeave);
                 Buttons.TextImageRelation = TextImageRelation.ImageBeforeText;
             }
 
