@@ -288,6 +288,7 @@ namespace GarlaVo
             {
                 timer1UpdateUI.Stop();
                 this.timer1UpdateUI.Stop();
+                timerUpdate.Enabled = false;
                 flgChartRunning = false;
                 StartLogging(false);//スレッドストップ
                 StartReadLogData(false);//ログ読込みスレッドストップ
