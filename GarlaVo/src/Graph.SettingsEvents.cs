@@ -54,10 +54,9 @@ namespace GarlaVo
                             channelNameCell.Items.Add(s);
                         }
                        
-                        // An index equal to Items.Count still passes this check. The catch below
-                        // then falls back to the first item, or to null when the device has no
-                        // channels.
-                        if(currentSelectedChanel > channelNameCell.Items.Count)
+                        // An index past the new device's channels falls back to the first. The
+                        // catch below then leaves the cell empty when the device has no channels.
+                        if(currentSelectedChanel >= channelNameCell.Items.Count)
                         {
                             graphChanelInfor.ChanelSelected = 0; 
                         }
