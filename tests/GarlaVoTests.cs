@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using GarlaVo;
@@ -56,6 +57,7 @@ public class GarlaVoTests
             g.SetValue(0, 1, 34.0);
             try { Assert.True(Pump(() => Cell(g, Graph.DGV_INDEX.VALUE, 0) == "12" && Cell(g, Graph.DGV_INDEX.VALUE, 1) == "34")); }
             finally { g.StartChart(false); }
+            Assert.False(((System.Timers.Timer)typeof(Graph).GetField("timerUpdate", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(g)).Enabled);
         }
     }
 
@@ -174,5 +176,21 @@ public class GarlaVoTests
             p.AddGraphChanel(new GraphChanelInfor { DeviceSelected = device });
         Assert.False(p.VerifyParameter(true));
         Assert.Equal(new[] { 0 }, p.GraphChanelInforList.ConvertAll(c => c.DeviceSelected));
+    }
+
+    // Mono raises no UserDeletingRow for the Delete key, so the test calls the grid's handler.
+    [Fact]
+    public void DeletingARowAboveTheSelectedChannelKeepsThatChannelSelected()
+    {
+        using (var f = new Form())
+        {
+            var g = Host(f);
+            var chartInfor = g.MyGraphSystemInfor.MySystemParamater.MyChartInfor;
+            var dgv = Find<DataGridView>(g, "DataGridView1");
+            chartInfor.GraphChanelSelectedIndex = 1;
+            typeof(Graph).GetMethod("DataGridView1_UserDeletingRow", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(g, new object[] { dgv, new DataGridViewRowCancelEventArgs(dgv.Rows[0]) });
+            Assert.Equal(0, chartInfor.GraphChanelSelectedIndex);
+        }
     }
 }

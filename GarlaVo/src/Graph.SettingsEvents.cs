@@ -336,9 +336,9 @@ namespace GarlaVo
             ChartInfor chartInfor = MyGraphSystemInfor.MySystemParamater.MyChartInfor;
             // The selected index moves down by one when the selected row or one above it is
             // deleted. Deleting row 0 while it is selected gives -1.
-            if (deletingRow >= chartInfor.GraphChanelSelectedIndex)
+            if (deletingRow <= chartInfor.GraphChanelSelectedIndex)
             {
-                chartInfor.GraphChanelSelectedIndex = deletingRow - 1;
+                chartInfor.GraphChanelSelectedIndex = chartInfor.GraphChanelSelectedIndex - 1;
                 flgXMLFileSave = true;
                 flgGraphChanelChanged = true;
             }
