@@ -98,4 +98,21 @@ public class SettingsScreenTests
         }
         Assert.True(task.Com_Visible[95] && task.Com_Visible[100]); // their type rows are exported again
     }
+
+    // Options 1 (item 140) with EVT2 (bit 2) and bit 0x80 on: ALM2 type 20 (item 0x5f) sets
+    // bit 0x80, which is set already.
+    [Fact]
+    public void Alm2Type20SetsBit80OfOptions1Once()
+    {
+        var task = new TaskMgr();
+        using (var screen = OpenOffline(task))
+        {
+            task.DataDefaut[Common.GetDicKey(140, 0)] = 0x82;
+            task.SubDispUpdateReq = true;
+            screen.LoadProc();
+            var boxes = (List<ComboBox>)typeof(formSubDisp_Set_New).GetField("lstComboBoxs", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(screen);
+            boxes[0x5f].SelectedIndex = 20;
+        }
+        Assert.Equal(0x82, task.DataScreenSetting[Common.GetDicKey(140, 0)]);
+    }
 }

@@ -338,27 +338,25 @@ namespace DRANEVO
                             // run.
                             this._task.DataScreenSetting[str2] = (short)box.SelectedIndex;
                             this._task.DataRD[str2] = (short)box.SelectedIndex;
-                            // For item 0x5f, choice 20 adds 0x80 to item 140 and any other choice
+                            // For item 0x5f, choice 20 sets bit 0x80 of item 140 and any other choice
                             // removes it, but the removal happens only when A1Flag has bits 0x80
                             // and 2 set and the stored value is at least 0x80, so it cannot go
                             // negative. A1Flag is then reloaded from the new value.
                             if (no == 0x5f)
                             {
-                                // This branch adds 0x80 without checking that the bit is already
-                                // clear, so choosing 20 again after a different item changed stays
-                                // guarded only by the compare at the top.
+                                // The bit is set, not added, so a bit already on stays as it is.
                                 if (box.SelectedIndex == 20)
                                 {
                                     Dictionary<string, short> dataScreenSetting = this._task.DataScreenSetting;
                                     Dictionary<string, short> dictionary2 = dataScreenSetting;
                                     string key = Common.GetDicKey(140, 0);
                                     string str5 = key;
-                                    dataScreenSetting[key] = (short)(dictionary2[str5] + 0x80);
+                                    dataScreenSetting[key] = (short)(dictionary2[str5] | 0x80);
                                     Dictionary<string, short> dataRD = this._task.DataRD;
                                     Dictionary<string, short> dictionary3 = dataRD;
                                     string str6 = Common.GetDicKey(140, 0);
                                     string str7 = str6;
-                                    dataRD[str6] = (short)(dictionary3[str7] + 0x80);
+                                    dataRD[str6] = (short)(dictionary3[str7] | 0x80);
                                     this._task.A1Flag.IntData = this._task.DataScreenSetting[Common.GetDicKey(140, 0)];
                                 }
                                 else
